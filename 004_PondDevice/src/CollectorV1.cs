@@ -12,7 +12,7 @@ namespace PondDevice
     /// in StatusDict under the bus address and returns whether the read succeeded. Get methods
     /// never throw for bus errors: a failure is recorded as a state.
     /// </summary>
-    public class CollectorV1 : NSpm.Com
+    public class CollectorV1 : Com
     {
         public const int FIX_SECOND = 10;
 
