@@ -343,9 +343,8 @@ namespace PondDevice
                             Port.Write(cmd, 0, cmd.Length);
                             res = GetRes(cmd, buf =>
                             {
-                                // The state is read from the third byte from the end. On serial
-                                // this is relative to the bytes actually read; on the network path
-                                // it is relative to the 32-byte buffer, so it is byte 29.
+                                // The state is read from the third byte from the end of the
+                                // 16-byte reply, byte 13.
                                 byte value = buf[buf.Length - 3];
                                 Opened = (value == 1);
                             });
@@ -364,7 +363,7 @@ namespace PondDevice
                                 stream.Write(cmd, 0, cmd.Length);
                                 res = GetNetRes(stream, cmd, buf =>
                                 {
-                                    byte value = buf[buf.Length - 3];
+                                    byte value = buf[cmd.Length - 3];
                                     Opened = (value == 1);
                                 });
                                 stream.Close();
