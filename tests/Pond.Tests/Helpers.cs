@@ -31,7 +31,63 @@ namespace Pond.Tests
 {
     using System.Collections.Generic;
     using System.Diagnostics;
+    using System.Linq;
     using System.Threading;
+
+    /// <summary>
+    /// A stand-in program of stubs/ run under Mono; Output is what it printed so far.
+    /// </summary>
+    public class StandIn : IDisposable
+    {
+        private Process mProcess;
+        private List<string> mOutput = new List<string>();
+
+        public StandIn(string exe, params string[] args)
+        {
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe);
+            var info = new ProcessStartInfo("mono", string.Format("\"{0}\" {1}", path, string.Join(" ", args)))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            mProcess = Process.Start(info);
+            mProcess.OutputDataReceived += (s, e) => { if (e.Data != null) lock (mOutput) mOutput.Add(e.Data); };
+            mProcess.BeginOutputReadLine();
+            Wait(() => Output.Contains("ready"), exe);
+        }
+
+        public List<string> Output
+        {
+            get { lock (mOutput) return new List<string>(mOutput); }
+        }
+
+        public static void Wait(Func<bool> done, string what, int seconds = 10)
+        {
+            for (int i = 0; i < seconds * 20 && !done(); i++)
+                Thread.Sleep(50);
+            if (!done())
+                throw new TimeoutException(what);
+        }
+
+        public void Dispose()
+        {
+            if (!mProcess.HasExited)
+            {
+                mProcess.Kill();
+                mProcess.WaitForExit();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The cloud stand-in on the port of the CloudApi setting.
+    /// </summary>
+    public class Cloud : StandIn
+    {
+        public Cloud() : base("Cloud.exe", new Uri(PondCore.NetApi.BaseUrl).Port.ToString())
+        {
+        }
+    }
 
     /// <summary>
     /// A socat pseudo-terminal pair: Port is the program's end; the other end runs the device
@@ -40,8 +96,7 @@ namespace Pond.Tests
     public class Line : IDisposable
     {
         private Process mSocat;
-        private Process mDevice;
-        private List<string> mOutput = new List<string>();
+        private StandIn mDevice;
 
         public Line(string kind, params string[] args)
         {
@@ -50,19 +105,10 @@ namespace Pond.Tests
             Port = Path.Combine(dir, "a");
             Other = Path.Combine(dir, "b");
             mSocat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0} pty,raw,echo=0,link={1}", Port, Other)) { UseShellExecute = false });
-            wait(() => File.Exists(Port) && File.Exists(Other), "socat");
+            StandIn.Wait(() => File.Exists(Port) && File.Exists(Other), "socat");
             if (kind != null)
             {
-                var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Devices.exe");
-                var info = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} {2} {3}", exe, kind, Other, string.Join(" ", args)))
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true
-                };
-                mDevice = Process.Start(info);
-                mDevice.OutputDataReceived += (s, e) => { if (e.Data != null) lock (mOutput) mOutput.Add(e.Data); };
-                mDevice.BeginOutputReadLine();
-                wait(() => Output.Contains("ready"), "device");
+                mDevice = new StandIn("Devices.exe", new[] { kind, Other }.Concat(args).ToArray());
             }
         }
 
@@ -75,27 +121,15 @@ namespace Pond.Tests
         /// </summary>
         public List<string> Output
         {
-            get { lock (mOutput) return new List<string>(mOutput); }
-        }
-
-        private static void wait(Func<bool> done, string what)
-        {
-            for (int i = 0; i < 200 && !done(); i++)
-                Thread.Sleep(50);
-            if (!done())
-                throw new TimeoutException(what + " did not start");
+            get { return mDevice.Output; }
         }
 
         public void Dispose()
         {
-            foreach (var p in new[] { mDevice, mSocat })
-            {
-                if (p != null && !p.HasExited)
-                {
-                    p.Kill();
-                    p.WaitForExit();
-                }
-            }
+            if (mDevice != null)
+                mDevice.Dispose();
+            mSocat.Kill();
+            mSocat.WaitForExit();
         }
     }
 }
