@@ -108,7 +108,7 @@ namespace SqlSugar
             if (t == typeof(int) || t == typeof(long) || t == typeof(bool) || t == typeof(short) || t == typeof(byte))
                 return "INTEGER";
             if (t == typeof(double) || t == typeof(float) || t == typeof(decimal))
-                return "REAL";
+                return "DOUBLE";
             return "TEXT";
         }
 

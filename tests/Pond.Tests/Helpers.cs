@@ -133,3 +133,29 @@ namespace Pond.Tests
         }
     }
 }
+
+namespace Pond.Tests
+{
+    using System.Reflection;
+
+    /// <summary>
+    /// Reaches a form's controls and handlers, as a click or the keypad would.
+    /// </summary>
+    public static class Ui
+    {
+        public static T Get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        public static void Set(object form, string name, object value)
+        {
+            form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
+        }
+
+        public static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+    }
+}

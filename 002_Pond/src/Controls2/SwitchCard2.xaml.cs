@@ -1,4 +1,3 @@
-using Pond.Views;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -73,7 +72,7 @@ namespace Pond.Controls2
                 for (int x = 0; x < vContent.Children.Count - 1; x++)
                 {
                     SwitchItem2 child = vContent.Children[x] as SwitchItem2;
-                    if (PondCore.DeviceManager.Tanks[this.mData.SwitchId].GetValveStatus((ushort)(child.Num)) == PondDevice.ValveCmd.ValveParam.OPEN)
+                    if (PondCore.DeviceManager.Tanks[this.mData.SwitchId].GetValveStatus((ushort)(child.Num)) == PondDevice.ValveCmd.ValveParam.SLAVE_VALVE_OPEN)
                     {
                         child.ChangeBg("pack://application:,,,/Resources/swo.png");
                     }
@@ -97,7 +96,7 @@ namespace Pond.Controls2
                 // sent.
                 if (this.mData.SwitchId > 0 && PondCore.DeviceManager.Tanks.ContainsKey(this.mData.SwitchId))
                 {
-                    if (PondCore.DeviceManager.Tanks[this.mData.SwitchId].GetValveStatus((ushort)(num)) == PondDevice.ValveCmd.ValveParam.OPEN)
+                    if (PondCore.DeviceManager.Tanks[this.mData.SwitchId].GetValveStatus((ushort)(num)) == PondDevice.ValveCmd.ValveParam.SLAVE_VALVE_OPEN)
                     {
                         PondCore.DeviceManager.Tanks[this.mData.SwitchId].CloseValve((ushort)(num));
                         PondDb.LogData.Add("USER", "关闭:" + num, null);

@@ -42,10 +42,10 @@ namespace Pond.Pages
             {
                 try
                 {
-                    // The service is stopped before exiting; if Stop throws, Exit is skipped and
+                    // The service is stopped before the WPF application shuts down; if Stop throws,
                     // the app stays open with no message.
                     CoreManager.Stop();
-                    Application.Exit();
+                    System.Windows.Application.Current.Shutdown();
                 }
                 catch (Exception )
                 {

@@ -122,7 +122,7 @@ namespace Pond.Widgets
                 // values in a different order than their tabs show. For example, for kind 19, tab
                 // 2 reads Data[3].
                 var cur = 0;
-                if (mData.Kind == CollectorModel.TYPE_YOYNG)
+                if (mData.Kind == CollectorData.KIND_O2)
                 {
                     if (index == 0)
                     {
@@ -133,7 +133,7 @@ namespace Pond.Widgets
                         cur = 0;
                     }
                 }
-                else if (mData.Kind == CollectorModel.TYPE_WD)
+                else if (mData.Kind == CollectorData.KIND_TEMP)
                 {
                     if (index == 0)
                     {
@@ -144,7 +144,7 @@ namespace Pond.Widgets
                         cur = 0;
                     }
                 }
-                else if (mData.Kind == CollectorModel.TYPE_ADN)
+                else if (mData.Kind == CollectorData.KIND_NH)
                 {
                     if (index == 2)
                     {
@@ -239,7 +239,7 @@ namespace Pond.Widgets
             mSamples = SampleData.GetListByCid(mData.Id, node, node1);
             setGap();
 
-            if (mData.Kind == CollectorModel.TYPE_PH)
+            if (mData.Kind == CollectorData.KIND_PH)
             {
                 vTitle.Text = "PH-采样曲线";
                 vTab.Items = new List<string>() 
@@ -247,7 +247,7 @@ namespace Pond.Widgets
                     "PH", "温度"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_WATERLEVEL)
+            else if (mData.Kind == CollectorData.KIND_DEEP)
             {
                 vTitle.Text = "水位-采样曲线";
                 vTab.Items = new List<string>() 
@@ -255,7 +255,7 @@ namespace Pond.Widgets
                     "水位"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_ADN)
+            else if (mData.Kind == CollectorData.KIND_NH)
             {
                 vTitle.Text = "氨氮-采样曲线";
                 vTab.Items = new List<string>() 
@@ -263,7 +263,7 @@ namespace Pond.Widgets
                     "浓度","PH","温度"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_WD)
+            else if (mData.Kind == CollectorData.KIND_TEMP)
             {
                 vTitle.Text = "温度-采样曲线";
                 vTab.Items = new List<string>() 
@@ -271,7 +271,7 @@ namespace Pond.Widgets
                     "温度", "湿度"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_YOYNG)
+            else if (mData.Kind == CollectorData.KIND_O2)
             {
                 vTitle.Text = "溶氧-采样曲线";
                 vTab.Items = new List<string>() 
@@ -279,7 +279,7 @@ namespace Pond.Widgets
                     "浓度","饱和度","温度"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_ND)
+            else if (mData.Kind == CollectorData.KIND_YH)
             {
                 vTitle.Text = "亚硝酸-采样曲线";
                 vTab.Items = new List<string>() 
@@ -287,7 +287,7 @@ namespace Pond.Widgets
                     "浓度","温度"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_CGQ)
+            else if (mData.Kind == CollectorData.KIND_PS)
             {
                 vTitle.Text = "水位-采样曲线";
                 vTab.Items = new List<string>() 
@@ -295,7 +295,7 @@ namespace Pond.Widgets
                     "水位"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_ZLL)
+            else if (mData.Kind == CollectorData.KIND_RC)
             {
                 vTitle.Text = "余氯-采样曲线";
                 vTab.Items = new List<string>() 
@@ -303,7 +303,7 @@ namespace Pond.Widgets
                     "余氯","次氯酸","温度"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_LIU)
+            else if (mData.Kind == CollectorData.KIND_FLOW)
             {
                 vTitle.Text = "流量-采样曲线";
                 vTab.Items = new List<string>() 
@@ -311,7 +311,7 @@ namespace Pond.Widgets
                     "流速"
                 };
             }
-            else if(mData.Kind== CollectorModel.TYPE_YOYNG2)
+            else if(mData.Kind== CollectorData.KIND_O22)
             {
                 vTitle.Text = "溶氧-采样曲线";
                 vTab.Items = new List<string>()
@@ -319,7 +319,7 @@ namespace Pond.Widgets
                     "浓度","温度"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_CLLL)
+            else if (mData.Kind == CollectorData.KIND_FLOW2)
             {
                 vTitle.Text = "流量-采样曲线";
                 vTab.Items = new List<string>()
@@ -327,7 +327,7 @@ namespace Pond.Widgets
                     "流速"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_CLSW)
+            else if (mData.Kind == CollectorData.KIND_LL)
             {
                 vTitle.Text = "水位-采样曲线";
                 vTab.Items = new List<string>()
@@ -335,7 +335,7 @@ namespace Pond.Widgets
                     "水位"
                 };
             }
-            else if(mData.Kind== CollectorModel.TYPE_DG)
+            else if(mData.Kind== CollectorData.KIND_YH2)
             {
                 vTitle.Text = "亚硝酸-采样曲线";
                 vTab.Items = new List<string>()
@@ -343,7 +343,7 @@ namespace Pond.Widgets
                     "浓度","温度"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_AG)
+            else if (mData.Kind == CollectorData.KIND_NH2)
             {
                 vTitle.Text = "氨氮-采样曲线";
                 vTab.Items = new List<string>()
@@ -351,7 +351,7 @@ namespace Pond.Widgets
                     "浓度"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_SG)
+            else if (mData.Kind == CollectorData.KIND_YH3)
             {
                 vTitle.Text = "亚硝酸-采样曲线";
                 vTab.Items = new List<string>()
@@ -359,7 +359,7 @@ namespace Pond.Widgets
                     "浓度"
                 };
             }
-            else if (mData.Kind == CollectorModel.TYPE_QG)
+            else if (mData.Kind == CollectorData.KIND_NH3)
             {
                 vTitle.Text = "氨氮-采样曲线";
                 vTab.Items = new List<string>()

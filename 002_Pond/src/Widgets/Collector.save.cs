@@ -1,0 +1,150 @@
+using DmUI;
+using Newtonsoft.Json;
+using PondCore;
+using PondDb;
+using PondDb.Models;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Pond.Widgets
+{
+    /// <summary>
+    /// 仪器新增和编辑：类型、串口、地址
+    /// </summary>
+    public partial class CollectorSave : Form
+    {
+        CollectorModel mData;
+
+        List<ComModel> mComs;
+
+        private System.Drawing.Point mouseLocation;
+        private bool isDragging;
+
+        public Action Saved;
+
+        public CollectorSave()
+        {
+            InitializeComponent();
+
+            // The kind numbers run from 0 without gaps, so a kind is its combo index.
+            for (int i = 0; i < KindManager.Kinds.Count; i++)
+            {
+                vKind.Items.Add(StatusManager.GetCollectorKind(i, true));
+            }
+            mComs = ComData.GetList(1);
+            foreach (var a in mComs)
+            {
+                vCom.Items.Add(a.No);
+            }
+        }
+
+        #region 拖动
+
+        private void _MouseDown(object sender, MouseEventArgs e)
+        {
+            if (this.WindowState == FormWindowState.Maximized)
+            {
+                isDragging = false;
+                return;
+            }
+
+            if (e.Button == MouseButtons.Left)
+            {
+                this.mouseLocation = new System.Drawing.Point(-e.X, -e.Y);
+                this.isDragging = true;
+            }
+        }
+
+        private void _MouseMove(object sender, MouseEventArgs e)
+        {
+            if (this.isDragging)
+            {
+                System.Drawing.Point currentScreenPos = Control.MousePosition;
+                currentScreenPos.Offset(this.mouseLocation.X, this.mouseLocation.Y);
+                this.Location = currentScreenPos;
+            }
+        }
+
+        private void _MouseUp(object sender, MouseEventArgs e)
+        {
+            if (this.isDragging)
+            {
+                this.isDragging = false;
+            }
+        }
+
+        #endregion
+
+        void setKeyboard(Control control, int place, double min, double max)
+        {
+            NumKey key = new NumKey();
+            key.SetNum(0);
+            key.SetPlace(place);
+            key.SetMin(min);
+            key.SetMax(max);
+            key.SetControl(control);
+            key.Ok += (s, value) =>
+            {
+                control.Text = value.ToString();
+                key.Close();
+            };
+            key.ShowDialog();
+        }
+
+        private void vClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        public void SetData(CollectorModel data)
+        {
+            mData = data;
+            vTitle.Text = mData.Id > 0 ? "编辑仪器" : "新增仪器";
+            vKind.SelectedIndex = mData.Kind;
+            vCom.SelectedIndex = mComs.FindIndex(c => c.Id == mData.ComId);
+            vAddr.Text = mData.Addr.ToString();
+        }
+
+        private void vAddr_Click(object sender, EventArgs e)
+        {
+            setKeyboard(vAddr, 0, 1, 255);
+        }
+
+        /// <summary>
+        /// A probe of a stored pond is stored now; a probe of an unsaved pond only keeps its
+        /// values, and PondPage stores it with the pond.
+        /// </summary>
+        private void vSave_Click(object sender, EventArgs e)
+        {
+            int addr = int.Parse(vAddr.Text);
+            if (vCom.SelectedIndex < 0)
+            {
+                Toast.Show("请选择串口");
+                return;
+            }
+            if (addr == 0)
+            {
+                Toast.Show("请选择地址");
+                return;
+            }
+            mData.Kind = vKind.SelectedIndex;
+            mData.ComId = mComs[vCom.SelectedIndex].Id;
+            mData.Addr = addr;
+            if (mData.PondId > 0)
+            {
+                if (mData.Id > 0)
+                {
+                    CollectorData.ToEdit(mData);
+                }
+                else
+                {
+                    CollectorData.ToAdd(mData);
+                }
+                LogData.Add("USER", "保存仪器", JsonConvert.SerializeObject(mData));
+            }
+            Saved?.Invoke();
+            Close();
+        }
+    }
+}
