@@ -10,12 +10,9 @@ namespace Pond.Widgets
     /// <summary>
     /// 报警设置：开关、上下限、间隔（分钟）
     /// </summary>
-    public partial class CollectorNotice : Form
+    public partial class CollectorNotice : CollectorForm
     {
         CollectorModel mData;
-
-        private System.Drawing.Point mouseLocation;
-        private bool isDragging;
 
         public CollectorNotice()
         {
@@ -23,64 +20,6 @@ namespace Pond.Widgets
 
             vStatus.Items.Add("关闭");
             vStatus.Items.Add("开启");
-        }
-
-        #region 拖动
-
-        private void _MouseDown(object sender, MouseEventArgs e)
-        {
-            if (this.WindowState == FormWindowState.Maximized)
-            {
-                isDragging = false;
-                return;
-            }
-
-            if (e.Button == MouseButtons.Left)
-            {
-                this.mouseLocation = new System.Drawing.Point(-e.X, -e.Y);
-                this.isDragging = true;
-            }
-        }
-
-        private void _MouseMove(object sender, MouseEventArgs e)
-        {
-            if (this.isDragging)
-            {
-                System.Drawing.Point currentScreenPos = Control.MousePosition;
-                currentScreenPos.Offset(this.mouseLocation.X, this.mouseLocation.Y);
-                this.Location = currentScreenPos;
-            }
-        }
-
-        private void _MouseUp(object sender, MouseEventArgs e)
-        {
-            if (this.isDragging)
-            {
-                this.isDragging = false;
-            }
-        }
-
-        #endregion
-
-        void setKeyboard(Control control, int place, double min, double max)
-        {
-            NumKey key = new NumKey();
-            key.SetNum(0);
-            key.SetPlace(place);
-            key.SetMin(min);
-            key.SetMax(max);
-            key.SetControl(control);
-            key.Ok += (s, value) =>
-            {
-                control.Text = value.ToString();
-                key.Close();
-            };
-            key.ShowDialog();
-        }
-
-        private void vClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
         }
 
         /// <summary>

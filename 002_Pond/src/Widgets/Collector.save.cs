@@ -12,14 +12,11 @@ namespace Pond.Widgets
     /// <summary>
     /// 仪器新增和编辑：类型、串口、地址
     /// </summary>
-    public partial class CollectorSave : Form
+    public partial class CollectorSave : CollectorForm
     {
         CollectorModel mData;
 
         List<ComModel> mComs;
-
-        private System.Drawing.Point mouseLocation;
-        private bool isDragging;
 
         public Action Saved;
 
@@ -37,64 +34,6 @@ namespace Pond.Widgets
             {
                 vCom.Items.Add(a.No);
             }
-        }
-
-        #region 拖动
-
-        private void _MouseDown(object sender, MouseEventArgs e)
-        {
-            if (this.WindowState == FormWindowState.Maximized)
-            {
-                isDragging = false;
-                return;
-            }
-
-            if (e.Button == MouseButtons.Left)
-            {
-                this.mouseLocation = new System.Drawing.Point(-e.X, -e.Y);
-                this.isDragging = true;
-            }
-        }
-
-        private void _MouseMove(object sender, MouseEventArgs e)
-        {
-            if (this.isDragging)
-            {
-                System.Drawing.Point currentScreenPos = Control.MousePosition;
-                currentScreenPos.Offset(this.mouseLocation.X, this.mouseLocation.Y);
-                this.Location = currentScreenPos;
-            }
-        }
-
-        private void _MouseUp(object sender, MouseEventArgs e)
-        {
-            if (this.isDragging)
-            {
-                this.isDragging = false;
-            }
-        }
-
-        #endregion
-
-        void setKeyboard(Control control, int place, double min, double max)
-        {
-            NumKey key = new NumKey();
-            key.SetNum(0);
-            key.SetPlace(place);
-            key.SetMin(min);
-            key.SetMax(max);
-            key.SetControl(control);
-            key.Ok += (s, value) =>
-            {
-                control.Text = value.ToString();
-                key.Close();
-            };
-            key.ShowDialog();
-        }
-
-        private void vClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
         }
 
         public void SetData(CollectorModel data)

@@ -9,76 +9,15 @@ namespace Pond.Widgets
     /// <summary>
     /// 亚硝酸仪器配置：修正值（两次读数之间的最大变化，0 为不修正）
     /// </summary>
-    public partial class CollectorSetting2 : Form
+    public partial class CollectorSetting2 : CollectorForm
     {
         CollectorModel mData;
-
-        private System.Drawing.Point mouseLocation;
-        private bool isDragging;
 
         public Action Saved;
 
         public CollectorSetting2()
         {
             InitializeComponent();
-        }
-
-        #region 拖动
-
-        private void _MouseDown(object sender, MouseEventArgs e)
-        {
-            if (this.WindowState == FormWindowState.Maximized)
-            {
-                isDragging = false;
-                return;
-            }
-
-            if (e.Button == MouseButtons.Left)
-            {
-                this.mouseLocation = new System.Drawing.Point(-e.X, -e.Y);
-                this.isDragging = true;
-            }
-        }
-
-        private void _MouseMove(object sender, MouseEventArgs e)
-        {
-            if (this.isDragging)
-            {
-                System.Drawing.Point currentScreenPos = Control.MousePosition;
-                currentScreenPos.Offset(this.mouseLocation.X, this.mouseLocation.Y);
-                this.Location = currentScreenPos;
-            }
-        }
-
-        private void _MouseUp(object sender, MouseEventArgs e)
-        {
-            if (this.isDragging)
-            {
-                this.isDragging = false;
-            }
-        }
-
-        #endregion
-
-        void setKeyboard(Control control, int place, double min, double max)
-        {
-            NumKey key = new NumKey();
-            key.SetNum(0);
-            key.SetPlace(place);
-            key.SetMin(min);
-            key.SetMax(max);
-            key.SetControl(control);
-            key.Ok += (s, value) =>
-            {
-                control.Text = value.ToString();
-                key.Close();
-            };
-            key.ShowDialog();
-        }
-
-        private void vClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
         }
 
         public void SetData(CollectorModel data)
