@@ -22,17 +22,20 @@ namespace Pond.Tests
         {
             TestDb.UseNewFile(false);
             using (var cloud = new Cloud())
-            using (var line = new Line("modbus", "1:h0=500", "1:h1=300"))
+            using (var line = new Line("modbus", "1:h0=500", "1:h1=300", "2:h2=16647", "2:h3=13107"))
             {
                 CoreManager.Init();
                 int comId = addLine(ComData.KIND_COL, 1, line.Port, "{\"Delay\":50}");
                 int pondId = PondData.ToAdd(new PondModel { No = 2 });
                 CollectorData.ToAdd(new CollectorModel { PondId = pondId, Kind = 0, ComId = comId, Addr = 1, NoticeStatus = 1, NoticeHigh = 25, NoticeLow = 20, NoticeGap = 10 });
                 int probeId = CollectorData.GetList(pondId).Single().Id;
+                // A probe with both limits 0 has none yet; a float reading is printed rounded.
+                CollectorData.ToAdd(new CollectorModel { PondId = pondId, Kind = 0, ComId = comId, Addr = 1, NoticeStatus = 1, NoticeGap = 10 });
+                CollectorData.ToAdd(new CollectorModel { PondId = pondId, Kind = 5, ComId = comId, Addr = 2, NoticeStatus = 1, NoticeHigh = 8, NoticeLow = 5, NoticeGap = 10 });
                 try
                 {
                     CoreManager.Start();
-                    StandIn.Wait(() => cloud.Output.Any(l => l.StartsWith("POST /notice")), "notice");
+                    StandIn.Wait(() => cloud.Output.Count(l => l.StartsWith("POST /notice")) == 2, "notices");
                     Assert.Equal(new[] { 50d, 30d }, DeviceManager.Collectors[comId].StatusDict[1].Data);
                     var samples = SampleData.GetListByCid(probeId, SampleData.GetNode(DateTime.Today), SampleData.GetNode(DateTime.Today.AddDays(1)));
                     Assert.Equal(new[] { 50d, 30d }, samples[0].ExtObj.Data);
@@ -40,8 +43,9 @@ namespace Pond.Tests
                     Thread.Sleep(1000);
                     Assert.InRange(SampleData.GetListByCid(probeId, 0, long.MaxValue).Count, 1, 2);
                     var notices = cloud.Output.Where(l => l.StartsWith("POST /notice")).ToList();
-                    Assert.Single(notices);
-                    Assert.Contains("鱼池2温度数值30超出范围20-25", notices[0]);
+                    Assert.Equal(2, notices.Count);
+                    Assert.Contains(notices, n => n.Contains("鱼池2温度数值30超出范围20-25"));
+                    Assert.Contains(notices, n => n.Contains("数值8.45超出范围5-8"));
                 }
                 finally
                 {

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Pond.Controls;
@@ -239,6 +241,24 @@ namespace Pond.Tests
             Ui.Click(save, "vSave_Click");
             Assert.Equal(new[] { 5, 3 }, new[] { probe.Kind, probe.Addr });
             Assert.Empty(CollectorData.GetList());
+        }
+
+        [Fact]
+        public void PondExeHoldsEachImageTheWpfCodeNames()
+        {
+            var names = new List<string>();
+            using (var reader = new System.Resources.ResourceReader(typeof(Pwd).Assembly.GetManifestResourceStream("Pond.g.resources")))
+            {
+                foreach (System.Collections.DictionaryEntry e in reader)
+                    names.Add((string)e.Key);
+            }
+            var src = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../002_Pond/src");
+            var uris = Directory.GetFiles(src, "*.xaml*", SearchOption.AllDirectories)
+                .SelectMany(f => Regex.Matches(File.ReadAllText(f), "(pack://application:,,,)?/Resources/([^\"]+)\"").Cast<Match>()).ToList();
+            Assert.True(uris.Count > 10);
+            // WPF keys a part by its escaped, lower-case path.
+            foreach (var uri in uris)
+                Assert.Contains("resources/" + Uri.EscapeDataString(uri.Groups[2].Value).ToLowerInvariant(), names);
         }
     }
 }

@@ -93,7 +93,8 @@ namespace PondCore
                 return;
             }
             double value = (d.Kind == CollectorData.KIND_TEMP || d.Kind == CollectorData.KIND_O2) ? data[1] : data[0];
-            if (value <= d.NoticeHigh && value >= d.NoticeLow)
+            // Both limits 0 means none set yet, as CollectorNotice reads them.
+            if ((d.NoticeLow == 0 && d.NoticeHigh == 0) || (value <= d.NoticeHigh && value >= d.NoticeLow))
             {
                 return;
             }
@@ -107,7 +108,7 @@ namespace PondCore
             }
             var pond = PondData.GetOne(d.PondId);
             NetApi.MakeNotice(ConfigData.GetOne(ConfigData.NET_USERNAME), ConfigData.GetOne(ConfigData.NET_PASSWORD),
-                string.Format("鱼池{0}{1}数值{2}超出范围{3}-{4}", pond == null ? "" : pond.No.ToString(), StatusManager.GetCollectorKind(d.Kind, false), value, d.NoticeLow, d.NoticeHigh));
+                string.Format("鱼池{0}{1}数值{2:0.###}超出范围{3}-{4}", pond == null ? "" : pond.No.ToString(), StatusManager.GetCollectorKind(d.Kind, false), value, d.NoticeLow, d.NoticeHigh));
         }
 
         /// <summary>
