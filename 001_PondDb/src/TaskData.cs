@@ -27,7 +27,7 @@ namespace PondDb
         public static List<TaskModel> GetByTime() 
         {
             var db = GetDb();
-            int tt = DateTime.Now.Hour * 3600 + DateTime.Now.Minute * 60 + DateTime.Now.Second;
+            int tt = (int)DateTime.Now.TimeOfDay.TotalSeconds;
             var list = db.Queryable<TaskModel, PondModel>((w, t) => new JoinQueryInfos(JoinType.Left, (w.PondId) == t.Id))
                 .Where((w, t) => w.OptTime >= tt)
                 .OrderBy((w, t) => w.OptTime, SqlSugar.OrderByType.Asc)

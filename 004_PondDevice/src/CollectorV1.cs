@@ -707,9 +707,12 @@ namespace PondDevice
                         // new reading and never clamp.
                         if (fix > 0 && StatusDict.ContainsKey(addr))
                         {
-                            // The previous reading is only trusted if it is under 10 seconds old
-                            // and already holds data. Otherwise the new value is stored unclamped.
+                            // The previous reading is only trusted if the last attempt read it, under
+                            // 10 seconds ago, and it holds data. A failed attempt also stamps
+                            // LastTime, so it ends the trust. Otherwise the new value is stored
+                            // unclamped.
                             if ((DateTime.Now - StatusDict[addr].LastTime).TotalSeconds < 10 
+                                && StatusDict[addr].State == CollectorStatus.STATE_NORMAL
                                 && StatusDict[addr].Data != null)
                             {
                                 // Limits the step from the previous reading to at most fix in

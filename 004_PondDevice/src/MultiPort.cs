@@ -17,7 +17,7 @@ namespace PondDevice
         {
             mMessageId++;
             if (mMessageId > 20000)
-                mMessageId = 10000;
+                mMessageId = 10001;
             return mMessageId;
         }
 

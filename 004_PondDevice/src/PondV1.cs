@@ -203,10 +203,11 @@ namespace PondDevice
                     {
                         SendLog(string.Format("设置阀返回：{0}", BitConverter.ToString(x).Replace("-", " ")));
                         res.Data = PondCmd.parseValve(x);
-                        if (mStatus.ContainsKey(addr))
+                        if (mStatus.ContainsKey(addr) && mStatus[addr].Data != null && res.Data.Num >= 1 && res.Data.Num <= mStatus[addr].Data.Valves.Count)
                         {
                             // Keeps the cached pond status in step with the new valve state, using
-                            // Num as a 1-based index into Valves.
+                            // Num as a 1-based index into Valves; a status never read, or a valve it
+                            // does not list, is left alone.
                             mStatus[addr].Data.Valves[res.Data.Num - 1].Status = (int)res.Data.Status;
                         }
                     });

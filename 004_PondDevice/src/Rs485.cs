@@ -116,14 +116,21 @@ namespace PondDevice
             TcpClient client = new TcpClient();
                              
             // This only probes reachability: the client is closed right away, and success resets
-            // the failure count.
-            if (client.ConnectAsync(NetIp, NetPort).Wait(CONNECT_TIME))
+            // the failure count. A refused connect or an unknown name counts as a failed probe.
+            try
             {
-                client.Close();
-                mNetOnline = 0;
-                Error = null;
-                return;
+                if (client.ConnectAsync(NetIp, NetPort).Wait(CONNECT_TIME))
+                {
+                    client.Close();
+                    mNetOnline = 0;
+                    Error = null;
+                    return;
+                }
             }
+            catch (AggregateException)
+            {
+            }
+            client.Close();
             mNetOnline ++;
             Error = "网络错误";
         }

@@ -112,6 +112,7 @@ namespace PondDevice
                                 TcpClient client = new TcpClient();
                                 if (!client.ConnectAsync(NetIp, NetPort).Wait(CONNECT_TIME))
                                 {
+                                    client.Close();
                                     ConnectError++;
                                     tryNum++;
                                     continue;
@@ -240,6 +241,7 @@ namespace PondDevice
                                 TcpClient client = new TcpClient();
                                 if (!client.ConnectAsync(NetIp, NetPort).Wait(CONNECT_TIME))
                                 {
+                                    client.Close();
                                     ConnectError++;
                                     tryNum++;
                                     continue;
@@ -247,6 +249,7 @@ namespace PondDevice
 
                                 var stream = client.GetStream();
                                 SendLog("关闭阀：" + num.ToString());
+                                MakeGather((int)num, false);
                                 stream.Write(cmd, 0, cmd.Length);
                                 CloseRes = GetNetRes(stream, cmd, x =>
                                 {
@@ -354,6 +357,7 @@ namespace PondDevice
                             TcpClient client = new TcpClient();
                             if (!client.ConnectAsync(NetIp, NetPort).Wait(CONNECT_TIME))
                             {
+                                client.Close();
                                 ConnectError++;
                             }
                             else

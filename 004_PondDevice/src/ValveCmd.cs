@@ -82,7 +82,7 @@ namespace PondDevice
             byte[] data = BitConverter.GetBytes(value);
             byte[] data1 = BitConverter.GetBytes(value1);
 
-            return getBcc(new byte[] { START, 0x0E, 
+            return getBcc(new byte[] { START, 0x15, 
                 msgId[3], msgId[2], msgId[1], msgId[0], 
                 _addr[1], _addr[0], 0x02, (byte)cmd, param, data[1], data[0],  0x00,
                 (byte)cmd1, param1, data1[1], data1[0],
@@ -102,7 +102,7 @@ namespace PondDevice
             byte[] data1 = BitConverter.GetBytes(value1);
             byte[] data2 = BitConverter.GetBytes(value2);
 
-            return getBcc(new byte[] { START, 0x0E, 
+            return getBcc(new byte[] { START, 0x1A, 
                 msgId[3], msgId[2], msgId[1], msgId[0], 
                 _addr[1], _addr[0], 0x03, (byte)cmd, param, data[1], data[0],  0x00,
                 (byte)cmd1, param1, data1[1], data1[0],  0x00,
@@ -125,7 +125,7 @@ namespace PondDevice
             byte[] data2 = BitConverter.GetBytes(value2);
             byte[] data3 = BitConverter.GetBytes(value3);
 
-            return getBcc(new byte[] { START, 0x0E, 
+            return getBcc(new byte[] { START, 0x1F, 
                 msgId[3], msgId[2], msgId[1], msgId[0], 
                 _addr[1], _addr[0], 0x04, (byte)cmd, param, data[1], data[0],  0x00,
                 (byte)cmd1, param1, data1[1], data1[0],  0x00,

@@ -61,12 +61,13 @@ namespace Pond.Tests
         [Fact]
         public void CollectorMarksSilentAddressesAndClosedPortsAndWritesAddresses()
         {
-            using (var line = new Line("modbus", "1:h0=100", "1:h1=200"))
+            using (var line = new Line("modbus", new[] { "1:h0=100", "1:h1=200" }.Concat(floatRegs(2, "i", 3, 200f, true)).ToArray()))
             {
                 var col = new CollectorV1();
                 col.Open(line.Port);
                 Assert.True(col.GetTemp(1));
                 var data = col.StatusDict[1].Data;
+                Assert.True(col.GetYH2(2, 5));
 
                 Assert.False(col.GetTemp(9));
                 Assert.Equal(CollectorV1.CollectorStatus.STATE_TIMEOUT, col.StatusDict[9].State);
@@ -79,6 +80,16 @@ namespace Pond.Tests
                 Assert.False(col.GetTemp(1));
                 Assert.Equal(CollectorV1.CollectorStatus.STATE_COM, col.StatusDict[1].State);
                 Assert.Same(data, col.StatusDict[1].Data);
+
+                // After a failed attempt the old reading no longer limits the step of a new one.
+                Assert.False(col.GetYH2(2, 5));
+                using (var next = new Line("modbus", floatRegs(2, "i", 3, 230f, true)))
+                {
+                    col.Open(next.Port);
+                    Assert.True(col.GetYH2(2, 5));
+                    Assert.Equal(230, col.StatusDict[2].Data[0], 3);
+                    col.Close();
+                }
             }
         }
 
@@ -103,10 +114,13 @@ namespace Pond.Tests
                 Assert.Equal(1, pond.GetStatus(3).Data.Valves[1].AllOpened);
 
                 Assert.Equal(PondV1.STATE_TIMEOUT, pond.GetStatus(8).State);
+                Assert.Equal(PondV1.STATE_TIMEOUT, pond.GetStatus(5).State);
 
                 var addr = pond.SetAddr(3, new PondCmd.Addr { Num = 5 });
                 Assert.Equal(PondV1.STATE_NORMAL, addr.State);
                 Assert.Equal(5, addr.Data.Num);
+                // The status at 5 was never read, and setting a valve there still succeeds.
+                Assert.Equal(PondV1.STATE_NORMAL, pond.SetValve(5, new PondCmd.Valve { Num = 1, Status = 1 }).State);
                 Assert.Equal(PondV1.STATE_NORMAL, pond.GetStatus(5).State);
                 pond.Close();
             }
@@ -185,6 +199,12 @@ namespace Pond.Tests
                 Assert.Contains("valve 5 1", line.Output);
             }
 
+            // The stand-in has gone, so the loopback port refuses: a failed probe, not a throw.
+            var refused = new Tank { ComStyle = Rs485.COM_NET };
+            refused.SetNet("127.0.0.1", port);
+            refused.TryNet();
+            Assert.Equal("网络错误", refused.Error);
+
             var offline = new Tank { NoConnect = true };
             Assert.True(offline.OpenValve(6));
             Assert.Equal(ValveCmd.ValveParam.SLAVE_VALVE_OPEN, offline.Valves[6]);
@@ -203,6 +223,11 @@ namespace Pond.Tests
             for (int i = 1; i < 14; i++) bcc ^= cmd[i];
             Assert.Equal(bcc, cmd[14]);
             Assert.Equal(0x6C, cmd[15]);
+
+            // The length byte counts the whole frame, whatever the number of parameters.
+            var v = ValveCmd.CmdType.SLAVE_CMD_VALVE;
+            foreach (var frame in new[] { ValveCmd.GetCmd(1, Tank.ADDR, v, 1, 1, v, 1, 2), ValveCmd.GetCmd(1, Tank.ADDR, v, 1, 1, v, 1, 2, v, 1, 3), ValveCmd.GetCmd(1, Tank.ADDR, v, 1, 1, v, 1, 2, v, 1, 3, v, 1, 4) })
+                Assert.Equal(frame.Length, frame[1]);
         }
     }
 }

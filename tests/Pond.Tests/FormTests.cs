@@ -49,6 +49,13 @@ namespace Pond.Tests
                 Assert.Equal(line.Port, com.Com);
                 Assert.True(DeviceManager.Collectors[com.Id].IsOpen);
 
+                // A listed port stays chosen when the list is dropped down and closed again.
+                var listed = System.IO.Ports.SerialPort.GetPortNames().First();
+                var edit = new ComSave();
+                edit.SetData(new ComModel { Id = com.Id, No = 3, Kind = ComData.KIND_COL, Com = listed });
+                Ui.Click(edit, "vCom_DropDown");
+                Assert.Equal(listed, Ui.Get<ComboBox>(edit, "vCom").Text);
+
                 var again = new ComSave();
                 again.SetData(new ComModel());
                 Ui.Get<Label>(again, "vNo").Text = "3";
@@ -95,6 +102,10 @@ namespace Pond.Tests
                 Ui.Click(card, "vUpdate_Click");
                 Assert.Equal("13579", ConfigData.GetOne(ConfigData.SETTING_PWD));
                 Ui.Get<Label>(card, "vOld").Text = "13579";
+                Ui.Get<Label>(card, "vNew").Text = "";
+                Ui.Click(card, "vUpdate_Click");
+                Assert.Equal("13579", ConfigData.GetOne(ConfigData.SETTING_PWD));
+                Ui.Get<Label>(card, "vNew").Text = "2468";
                 Ui.Click(card, "vUpdate_Click");
                 Assert.Equal("2468", ConfigData.GetOne(ConfigData.SETTING_PWD));
                 StandIn.Wait(() => cloud.Output.Any(l => l.StartsWith("POST /upload/config") && l.Contains("2468")), "upload");

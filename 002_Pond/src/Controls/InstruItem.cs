@@ -83,12 +83,13 @@ namespace Pond.Controls {
                     if( mData.PondId > 0 ) {
                         CollectorData.ToDelete( mData.Id );
                     }
-                    // If ToDelete throws, the catch skips this, so the dialog stays open and
-                    // DataDeleted is not raised.
+                    // If ToDelete throws, the catch skips this, so the dialog stays open,
+                    // DataDeleted is not raised and a toast tells of the failure.
                     frm2.Close();
                     DataDeleted?.Invoke();
                 }
                 catch( Exception ) {
+                    DmUI.Toast.Show( "删除失败" );
                 }
             } );
             frm2.ShowDialog();

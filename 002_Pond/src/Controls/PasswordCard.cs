@@ -18,12 +18,16 @@ namespace Pond.Controls {
 
         /// <summary>
         /// Changes SETTING_PWD only when the typed old password matches the stored one exactly
-        /// (case-sensitive) and the new one differs from it.
+        /// (case-sensitive) and the new one is filled in and differs from it.
         /// </summary>
         private void vUpdate_Click( object sender, EventArgs e ) {
             string old = ConfigData.GetOne( "SETTING_PWD" );
             if( old != vOld.Text ) {
                 Toast.Show( "原密码错误" );
+                return;
+            }
+            if( string.IsNullOrEmpty( vNew.Text ) ) {
+                Toast.Show( "请输入新密码" );
                 return;
             }
             // Rejected before saving, so an unchanged password is never stored, logged or
@@ -52,6 +56,7 @@ namespace Pond.Controls {
                 frm.Close();
             };
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void vNew_Click( object sender, EventArgs e ) {
@@ -62,6 +67,7 @@ namespace Pond.Controls {
                 frm.Close();
             };
             frm.ShowDialog();
+            frm.Dispose();
         }
     }// class end
 }

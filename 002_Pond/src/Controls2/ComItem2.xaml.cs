@@ -137,7 +137,9 @@ namespace Pond.Controls2
                     DataUpdated?.Invoke();
                 }
                 catch (Exception ex)
-                { }
+                {
+                    DmUI.Toast.Show("删除失败");
+                }
             });
             w.ShowDialog();
         }

@@ -110,7 +110,7 @@ namespace Pond.Controls2
             }
             catch (Exception)
             {
-
+                DmUI.Toast.Show("操作失败");
             }
         }
     }

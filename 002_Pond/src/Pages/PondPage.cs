@@ -251,6 +251,7 @@ namespace Pond.Pages
                 key.Close();
             };
             key.ShowDialog();
+            key.Dispose();
         }
 
         private void vAdd_Click(object sender, EventArgs e)
@@ -342,6 +343,7 @@ namespace Pond.Pages
                 freshCollectors();
             };
             win.ShowDialog();
+            win.Dispose();
         }
 
         private void vDelete_Click(object sender, EventArgs e)
@@ -366,9 +368,11 @@ namespace Pond.Pages
                 }
                 catch (Exception)
                 {
+                    Toast.Show("删除失败");
                 }
             };
             choose.ShowDialog();
+            choose.Dispose();
         }
 
         protected override void Dispose(bool disposing)

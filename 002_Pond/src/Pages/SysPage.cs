@@ -43,12 +43,13 @@ namespace Pond.Pages
                 try
                 {
                     // The service is stopped before the WPF application shuts down; if Stop throws,
-                    // the app stays open with no message.
+                    // the app stays open and a toast says so.
                     CoreManager.Stop();
                     System.Windows.Application.Current.Shutdown();
                 }
                 catch (Exception )
                 {
+                    Toast.Show("关闭失败");
                 }
             };
             form.ShowDialog();

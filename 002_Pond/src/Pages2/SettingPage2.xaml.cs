@@ -33,8 +33,10 @@ namespace Pond.Pages2
         private void vCom_Click(object sender, RoutedEventArgs e)
         {
             // The Windows Forms host draws above WPF content in the same grid cell, so it must be
-            // collapsed for the page in vContent to show.
+            // collapsed for the page in vContent to show. A page already there is unloaded first,
+            // which stops its timer.
             vHost.Visibility = Visibility.Collapsed;
+            vContent.Children.Clear();
             vContent.Children.Add(new ComPage2());
         }
     }

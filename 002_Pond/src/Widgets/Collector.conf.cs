@@ -83,6 +83,7 @@ namespace Pond.Widgets
                 key.Close();
             };
             key.ShowDialog();
+            key.Dispose();
         }
 
         private void vClose_Click(object sender, EventArgs e)
@@ -113,6 +114,7 @@ namespace Pond.Widgets
             }
             catch (Exception)
             {
+                Toast.Show("保存失败");
             }
         }
     }

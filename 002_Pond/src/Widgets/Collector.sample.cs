@@ -104,6 +104,7 @@ namespace Pond.Widgets
                 key.Close();
             };
             key.ShowDialog();
+            key.Dispose();
         }
 
         void vTab_TabChanged(int index)
@@ -120,8 +121,8 @@ namespace Pond.Widgets
 
                 // Maps the tab index to a slot in ExtObj.Data, because some kinds store their
                 // values in a different order than their tabs show. For example, for kind 19, tab
-                // 2 reads Data[3].
-                var cur = 0;
+                // 2 reads Data[3]; a tab that is not remapped reads its own slot.
+                var cur = index;
                 if (mData.Kind == CollectorData.KIND_O2)
                 {
                     if (index == 0)
@@ -148,7 +149,7 @@ namespace Pond.Widgets
                 {
                     if (index == 2)
                     {
-                        cur = 1;
+                        cur = 2;
                     }
                     else
                     {
@@ -400,6 +401,7 @@ namespace Pond.Widgets
                 // view.
                 vChart.SaveImage(name, System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Png);
             }
+            open.Dispose();
         }
 
         private void vGap_Click(object sender, EventArgs e)

@@ -143,6 +143,7 @@ namespace Pond.Widgets
 				key.Close();
 			};
 			key.ShowDialog();
+			key.Dispose();
 		}
 
 		/// <summary>
@@ -217,8 +218,11 @@ namespace Pond.Widgets
 		/// <param name="e"></param>
 		private void vCom_DropDown(object sender, EventArgs e)
 		{
-			// Reread on every drop-down so ports plugged in after the dialog opened appear.
+			// Reread on every drop-down so ports plugged in after the dialog opened appear; the
+			// chosen port stays chosen when it is still listed.
+			var com = vCom.Text;
 			freshCom();
+			vCom.Text = com;
 		}
 	}
 }

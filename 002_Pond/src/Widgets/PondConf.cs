@@ -68,6 +68,7 @@ namespace Pond.Widgets
                 frm.Close();
             };
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void vClose_Click(object sender, EventArgs e)
@@ -87,7 +88,7 @@ namespace Pond.Widgets
             try
             {
                 // SetData must run first. Only a State of 5 counts as success. A parse error or an
-                // unknown Id lands in the catch, and no toast is shown.
+                // unknown Id lands in the catch, which shows the failure too.
                 if (PondCore.DeviceManager.Ponds[mData.Id].SetAddr(byte.Parse(vAddr.Text), new PondDevice.PondCmd.Addr() { Num = byte.Parse(vNewAddr.Text) }).State == 5)
                 {
                     DmUI.Toast.Show("配置成功");
@@ -99,6 +100,7 @@ namespace Pond.Widgets
             }
             catch (Exception ex)
             {
+                DmUI.Toast.Show("配置失败");
             }
         }
 

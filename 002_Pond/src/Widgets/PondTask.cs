@@ -131,6 +131,7 @@ namespace Pond.Widgets
                 frm.Close();
             };
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void vAdd_Click(object sender, EventArgs e)
@@ -144,8 +145,8 @@ namespace Pond.Widgets
                 task.PondId = mPond.Id;
                 // Opt is the dropdown index: 0 for the first item added on load, 1 for the second.
                 task.Opt = vOpt.SelectedIndex;
-                // With no tipped switch, SelectedIndex is -1, so the indexer throws and nothing is
-                // stored.
+                // With no tipped switch, SelectedIndex is -1, so the indexer throws, nothing is
+                // stored and the catch says so.
                 task.Num = mNum[vNum.SelectedIndex];
 
                 PondDb.TaskData.ToAdd(task);
@@ -161,6 +162,7 @@ namespace Pond.Widgets
             }
             catch (Exception ex)
             {
+                DmUI.Toast.Show("增加失败");
             }
         }
 
@@ -209,7 +211,7 @@ namespace Pond.Widgets
             }
             catch (Exception ex)
             {
-
+                DmUI.Toast.Show("查询失败");
             }
         }
 

@@ -121,7 +121,7 @@ namespace Pond.Widgets2
             try
             {
                 // Both address fields start empty. Until each one is filled from the keypad,
-                // Int32.Parse throws and the catch ends the click with no message.
+                // Int32.Parse throws and the catch ends the click with a failure message.
                 if (DeviceManager.Collectors[mData.Id].SetAddrYH2(Int32.Parse(vAddrYH2.Text), Int32.Parse(vNewAddrYH2.Text)))
                 {
                     Toast.Show("设置成功");
@@ -133,6 +133,7 @@ namespace Pond.Widgets2
             }
             catch (Exception)
             {
+                Toast.Show("设置失败");
             }
         }
 

@@ -93,11 +93,12 @@ namespace Pond.Widgets2
         {
             try
             {
-                // An empty vNum makes UInt16.Parse throw, and no command is sent.
+                // An empty vNum makes UInt16.Parse throw, and no command is sent; the catch says so.
                 DeviceManager.Tanks[mData.Id].OpenValve(UInt16.Parse(vNum.Text));
             }
             catch (Exception)
             {
+                Toast.Show("打开失败");
             }
         }
 

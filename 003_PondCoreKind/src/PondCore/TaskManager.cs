@@ -29,6 +29,7 @@ namespace PondCore
         {
             while (mIsRun)
             {
+                List<TaskModel> removes = new List<TaskModel>();
                 try
                 {
                     // Until authorisation holds, no valve is touched and the loop only waits.
@@ -109,10 +110,9 @@ namespace PondCore
                         mToUpdate = false;
                     }
 
-                    List<TaskModel> removes = new List<TaskModel>();
                     // Seconds since midnight, e.g. 08:30:15 gives 8*3600 + 30*60 + 15 = 30615,
                     // compared against OptTime.
-                    int time = DateTime.Now.Hour * 3600 + DateTime.Now.Minute * 60 + DateTime.Now.Second;
+                    int time = (int)DateTime.Now.TimeOfDay.TotalSeconds;
                     foreach (TaskModel task in mTasks)
                     {
                         if (task.OptTime <= time)
@@ -129,6 +129,10 @@ namespace PondCore
                             {
                                 continue;
                             }
+                            // A due job runs once whether it succeeded or failed; the outcome is
+                            // only logged and, on failure, sent as a notice. It is marked before
+                            // the valve acts, so a throw after that cannot run it again.
+                            removes.Add(task);
 
                             // Opt 0 closes the valve; any other value opens it.
                             if (task.Opt == 0)
@@ -175,19 +179,16 @@ namespace PondCore
                                     LogData.Add("AUTO", "定时打开成功", JsonConvert.SerializeObject(task));
                                 }
                             }
-                            // A due job runs once whether it succeeded or failed; the outcome is
-                            // only logged and, on failure, sent as a notice.
-                            removes.Add(task);
                         }
-                    }
-                    // Removal happens after the loop because removing from a List while
-                    // enumerating it would throw.
-                    foreach (TaskModel remove in removes)
-                    {
-                        mTasks.Remove(remove);
                     }
                 }
                 catch (Exception) { }
+                // Removal happens after the loop because removing from a List while enumerating it
+                // would throw, and outside the try so that it also runs after a throw.
+                foreach (TaskModel remove in removes)
+                {
+                    mTasks.Remove(remove);
+                }
                 Thread.Sleep(1000);
             }
         }
