@@ -263,7 +263,7 @@ namespace Pond.Tests
                 foreach (System.Collections.DictionaryEntry e in reader)
                     names.Add((string)e.Key);
             }
-            var src = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../002_Pond/src");
+            var src = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../Pond");
             var uris = Directory.GetFiles(src, "*.xaml*", SearchOption.AllDirectories)
                 .SelectMany(f => Regex.Matches(File.ReadAllText(f), "(pack://application:,,,)?/Resources/([^\"]+)\"").Cast<Match>()).ToList();
             Assert.True(uris.Count > 10);
