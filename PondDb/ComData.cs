@@ -79,7 +79,6 @@ namespace PondDb
         /// </summary>
         public static bool CanDel(int id) 
         {
-            var db = GetDb();
             return true;
         }
     }

@@ -24,7 +24,7 @@ namespace PondDb
         public static void Init() 
         {
             var data = new List<ConfigModel>();
-            data.Add(new ConfigModel { Key = DB_VERSION, Value = DataManager.VERSON_NO.ToString() });
+            data.Add(new ConfigModel { Key = DB_VERSION, Value = DataManager.VERSION_NO.ToString() });
             data.Add(new ConfigModel { Key = NET_USERNAME, Value = "" });
             data.Add(new ConfigModel { Key = NET_PASSWORD, Value = "" });
             // Default settings password. Upgrade step 4 uses the same value for older databases.
@@ -63,13 +63,13 @@ namespace PondDb
         public static Dictionary<string, object> GetAll()
         {
             var db = GetDb();
-            return db.Queryable<ConfigModel>().ToDictionary(it => (it.Key), it => (object)(it.Value));
+            return db.Queryable<ConfigModel>().ToDictionary(it => it.Key, it => (object)it.Value);
         }
 
         public static Dictionary<string, object> GetByKeys(List<string> keys)
         {
             var db = GetDb();
-            return db.Queryable<ConfigModel>().Where(t => keys.Contains(t.Key)).ToDictionary(it => (it.Key), it => (object)(it.Value));
+            return db.Queryable<ConfigModel>().Where(t => keys.Contains(t.Key)).ToDictionary(it => it.Key, it => (object)it.Value);
         }
 
         /// <summary>

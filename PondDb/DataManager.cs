@@ -9,7 +9,7 @@ using PondDb.Models;
 namespace PondDb
 {
     /// <summary>
-    /// Opens the SQLite file and moves its schema and data to VERSON_NO.
+    /// Opens the SQLite file and moves its schema and data to VERSION_NO.
     /// </summary>
     public class DataManager
     {
@@ -17,7 +17,7 @@ namespace PondDb
         /// Raise this when adding an upgrade step in Upgrade, or the step will never run on
         /// existing files.
         /// </summary>
-        public const int VERSON_NO = 5;
+        public const int VERSION_NO = 5;
 
         public static string Filename = AppDomain.CurrentDomain.BaseDirectory + "pond.db";
         public static string ConnectString = "Data Source = " + Filename + "; Version=3;";
@@ -56,7 +56,7 @@ namespace PondDb
 
         /// <summary>
         /// Each ver &lt; N block runs once. A database at version 1 runs every step in order, then
-        /// the stored version is set to VERSON_NO.
+        /// the stored version is set to VERSION_NO.
         /// </summary>
         public static void Upgrade() 
         {
@@ -141,9 +141,9 @@ namespace PondDb
             }
 
             // 设置
-            if (ver != VERSON_NO)
+            if (ver != VERSION_NO)
             {
-                ConfigData.UpdateValue(ConfigData.DB_VERSION, VERSON_NO.ToString());
+                ConfigData.UpdateValue(ConfigData.DB_VERSION, VERSION_NO.ToString());
             }
         }
 

@@ -22,9 +22,9 @@ namespace PondDb
                 .ToList();
 
 
-            foreach (var dd in data)
+            foreach (var row in data)
             {
-                dd.ToObject();
+                row.ToObject();
             }
             data.Reverse();
 
@@ -62,9 +62,9 @@ namespace PondDb
             return long.Parse(DateTime.Now.ToString("yyyyMMddHHmm"));
         }
 
-        public static long GetNode(DateTime tt)
+        public static long GetNode(DateTime time)
         {
-            return long.Parse(tt.ToString("yyyyMMddHHmm"));
+            return long.Parse(time.ToString("yyyyMMddHHmm"));
         }
     }
 }

@@ -11,26 +11,26 @@ namespace PondDb
         public static List<TaskModel> GetAll() 
         {
             var db = GetDb();
-            return db.Queryable<TaskModel>().OrderBy(t => t.OptTime, SqlSugar.OrderByType.Asc).ToList();
+            return db.Queryable<TaskModel>().OrderBy(t => t.OptTime, OrderByType.Asc).ToList();
         }
 
         public static List<TaskModel> GetList(int pondId, int num = -1) 
         {
             var db = GetDb();
-            return db.Queryable<TaskModel>().Where(t => t.PondId == pondId).Where(t => t.Num == num || num == -1).OrderBy(t => t.OptTime, SqlSugar.OrderByType.Asc).ToList();
+            return db.Queryable<TaskModel>().Where(t => t.PondId == pondId).Where(t => t.Num == num || num == -1).OrderBy(t => t.OptTime, OrderByType.Asc).ToList();
 
         }
 
         /// <summary>
-        /// Only jobs later today are returned, by seconds since midnight. At 08:30:15, tt is 30615.
+        /// Only jobs later today are returned, by seconds since midnight. At 08:30:15, seconds is 30615.
         /// </summary>
         public static List<TaskModel> GetByTime() 
         {
             var db = GetDb();
-            int tt = (int)DateTime.Now.TimeOfDay.TotalSeconds;
-            var list = db.Queryable<TaskModel, PondModel>((w, t) => new JoinQueryInfos(JoinType.Left, (w.PondId) == t.Id))
-                .Where((w, t) => w.OptTime >= tt)
-                .OrderBy((w, t) => w.OptTime, SqlSugar.OrderByType.Asc)
+            int seconds = (int)DateTime.Now.TimeOfDay.TotalSeconds;
+            var list = db.Queryable<TaskModel, PondModel>((w, t) => new JoinQueryInfos(JoinType.Left, w.PondId == t.Id))
+                .Where((w, t) => w.OptTime >= seconds)
+                .OrderBy((w, t) => w.OptTime, OrderByType.Asc)
                 .Select((w, t) => new TaskModel { 
                     Id = w.Id,
                     Num = w.Num,

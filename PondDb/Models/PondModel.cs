@@ -54,13 +54,13 @@ namespace PondDb.Models
 
             if (SwitchList.Count < 30) 
             {
-                int NeedAdd = 30 - SwitchList.Count;
+                int needAdd = 30 - SwitchList.Count;
 
-                int Add = SwitchList.Count + 1;
+                int firstNum = SwitchList.Count + 1;
 
-                for (int i = 0; i < NeedAdd; i++) 
+                for (int i = 0; i < needAdd; i++) 
                 {
-                    SwitchList.Add(new SwitchValve { Num = Add + i });
+                    SwitchList.Add(new SwitchValve { Num = firstNum + i });
                 }
             }
 
