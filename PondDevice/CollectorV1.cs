@@ -711,7 +711,7 @@ namespace PondDevice
                             // 10 seconds ago, and it holds data. A failed attempt also stamps
                             // LastTime, so it ends the trust. Otherwise the new value is stored
                             // unclamped.
-                            if ((DateTime.Now - StatusDict[addr].LastTime).TotalSeconds < 10 
+                            if ((DateTime.Now - StatusDict[addr].LastTime).TotalSeconds < FIX_SECOND
                                 && StatusDict[addr].State == CollectorStatus.STATE_NORMAL
                                 && StatusDict[addr].Data != null)
                             {
@@ -875,7 +875,7 @@ namespace PondDevice
                         double[] d = new double[1];
                         // A 32-bit unsigned value, high word first, in thousandths. Example:
                         // 0x0001 and 0x86A0 give 100000, stored as 100.0.
-                        d[0] = (double)ModbusUtility.GetUInt32(res[0], res[1]) * 0.001;
+                        d[0] = ModbusUtility.GetUInt32(res[0], res[1]) * 0.001;
 
                         this.markState(addr, CollectorStatus.STATE_NORMAL);
                         this.StatusDict[addr].Data = d;
@@ -933,7 +933,7 @@ namespace PondDevice
                         master.Transport.ReadTimeout = 500;
                         ushort[] res = master.ReadHoldingRegisters((byte)addr, 0x0003, 2);
                         double[] d = new double[1];
-                        d[0] = (double)ModbusUtility.GetUInt32(res[0], res[1]) * 0.001;
+                        d[0] = ModbusUtility.GetUInt32(res[0], res[1]) * 0.001;
 
                         this.markState(addr, CollectorStatus.STATE_NORMAL);
                         this.StatusDict[addr].Data = d;

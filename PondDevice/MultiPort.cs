@@ -117,7 +117,7 @@ namespace PondDevice
         public int TimeoutError { get; set; }
 
         // 修复数
-        public int TimeoutRepaire { get; set; }
+        public int TimeoutRepair { get; set; }
 
         // 故障数
         public int FailCount { get; set; }

@@ -83,7 +83,7 @@ namespace PondDevice
         // 取指令响应
         protected void GetRes<T>(PondRes<T> res, byte code, Action<byte[]> callback)
         {
-            int pre = 0;
+            int total = 0;
             byte[] buf = new byte[0];
             DateTime outTime = DateTime.Now;
             while (true)
@@ -100,15 +100,15 @@ namespace PondDevice
                 if (len > 0)
                 {
                     // 读取数据
-                    byte[] buf1 = new byte[len];
-                    Port.Read(buf1, 0, len);
-                    pre += len;
-                    byte[] buf2 = new byte[pre];
-                    Array.Copy(buf, buf2, buf.Length);
-                    Array.Copy(buf1, 0, buf2, buf.Length, len);
+                    byte[] chunk = new byte[len];
+                    Port.Read(chunk, 0, len);
+                    total += len;
+                    byte[] merged = new byte[total];
+                    Array.Copy(buf, merged, buf.Length);
+                    Array.Copy(chunk, 0, merged, buf.Length, len);
 
                     // 接受成功
-                    buf = buf2;
+                    buf = merged;
                     // Any other first byte ends the wait at once with STATE_RES, even if a valid
                     // frame follows later.
                     if (buf[0] != PondCmd.START_RES)
@@ -208,7 +208,7 @@ namespace PondDevice
                             // Keeps the cached pond status in step with the new valve state, using
                             // Num as a 1-based index into Valves; a status never read, or a valve it
                             // does not list, is left alone.
-                            mStatus[addr].Data.Valves[res.Data.Num - 1].Status = (int)res.Data.Status;
+                            mStatus[addr].Data.Valves[res.Data.Num - 1].Status = res.Data.Status;
                         }
                     });
                 }

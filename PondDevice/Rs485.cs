@@ -109,7 +109,7 @@ namespace PondDevice
             // eventually turn false.
             if (string.IsNullOrEmpty(NetIp))
             {
-                mNetOnline ++;
+                mNetFailCount ++;
                 Error = "未设置IP";
                 return;
             }
@@ -122,7 +122,7 @@ namespace PondDevice
                 if (client.ConnectAsync(NetIp, NetPort).Wait(CONNECT_TIME))
                 {
                     client.Close();
-                    mNetOnline = 0;
+                    mNetFailCount = 0;
                     Error = null;
                     return;
                 }
@@ -131,7 +131,7 @@ namespace PondDevice
             {
             }
             client.Close();
-            mNetOnline ++;
+            mNetFailCount ++;
             Error = "网络错误";
         }
 
@@ -144,7 +144,7 @@ namespace PondDevice
         /// <summary>
         /// Counts consecutive failed network probes; a success sets it back to 0.
         /// </summary>
-        int mNetOnline;
+        int mNetFailCount;
 
         // 工作
         public bool CanWork
@@ -157,7 +157,7 @@ namespace PondDevice
                 {
                     // The network stays usable through five straight failed probes and is refused
                     // from the sixth. This getter never connects by itself.
-                    return mNetOnline < 6;
+                    return mNetFailCount < 6;
                 }
             }
         }

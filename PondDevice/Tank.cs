@@ -118,11 +118,11 @@ namespace PondDevice
                                     continue;
                                 }
 
-                                var steam = client.GetStream();
+                                var stream = client.GetStream();
                                 SendLog("打开阀：" + num.ToString());
-                                MakeGather((int)num, true);
-                                steam.Write(cmd, 0, cmd.Length);
-                                OpenRes = GetNetRes(steam, cmd, x =>
+                                MakeGather(num, true);
+                                stream.Write(cmd, 0, cmd.Length);
+                                OpenRes = GetNetRes(stream, cmd, x =>
                                 {
                                     if (x[13] == 0)
                                     {
@@ -130,7 +130,7 @@ namespace PondDevice
                                         SendErrorLog(string.Format("打开阀{0}失败", num));
                                     }
                                 });
-                                steam.Close();
+                                stream.Close();
                                 client.Close();
                                 tryNum++;
                             }
@@ -141,7 +141,7 @@ namespace PondDevice
                             // Success after more than one attempt is counted as a repaired
                             // timeout.
                             if (tryNum > 1)
-                                TimeoutRepaire++;
+                                TimeoutRepair++;
                             if (num == ALL_VALVE)
                             {
                                 // The keys are copied first, because assigning into the dictionary
@@ -249,7 +249,7 @@ namespace PondDevice
 
                                 var stream = client.GetStream();
                                 SendLog("关闭阀：" + num.ToString());
-                                MakeGather((int)num, false);
+                                MakeGather(num, false);
                                 stream.Write(cmd, 0, cmd.Length);
                                 CloseRes = GetNetRes(stream, cmd, x =>
                                 {
@@ -268,7 +268,7 @@ namespace PondDevice
                         if (CloseRes)
                         {
                             if (tryNum > 1)
-                                TimeoutRepaire++;
+                                TimeoutRepair++;
                             if (num == ALL_VALVE)
                             {
                                 List<ushort> keys = new List<ushort>();
