@@ -1,5 +1,6 @@
 using PondDb;
 using PondDb.Models;
+using PondDevice;
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -64,7 +65,7 @@ namespace PondCore
             double[] data;
             lock (col)
             {
-                if (!col.StatusDict.ContainsKey(d.Addr) || col.StatusDict[d.Addr].State != 0)
+                if (!col.StatusDict.ContainsKey(d.Addr) || col.StatusDict[d.Addr].State != CollectorV1.CollectorStatus.STATE_NORMAL)
                 {
                     return;
                 }

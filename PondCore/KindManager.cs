@@ -1,4 +1,5 @@
 using PondCore.Kind;
+using PondDb;
 using System.Collections.Generic;
 
 namespace PondCore
@@ -10,25 +11,25 @@ namespace PondCore
     {
         private static Dictionary<int, IKind> mKinds = new Dictionary<int, IKind>()
         {
-            { 0, new TempKind() },
-            { 1, new PHKind() },
-            { 2, new NHKind() },
-            { 3, new DeepKind() },
-            { 4, new YHKind() },
-            { 5, new O2Kind() },
-            { 6, new PSKind() },
-            { 7, new RCKind() },
-            { 8, new FlowKind() },
-            { 9, new O22Kind() },
-            { 10, new Flow2Kind() },
-            { 11, new LLKind() },
-            { 12, new YH2Kind() },
-            { 13, new NH2Kind() },
-            { 14, new YH3Kind() },
-            { 15, new NH3Kind() },
-            { 16, new O23Kind() },
-            { 17, new WLKind() },
-            { 18, new PH2Kind() },
+            { CollectorData.KIND_TEMP, new TempKind() },
+            { CollectorData.KIND_PH, new PHKind() },
+            { CollectorData.KIND_NH, new NHKind() },
+            { CollectorData.KIND_DEEP, new DeepKind() },
+            { CollectorData.KIND_YH, new YHKind() },
+            { CollectorData.KIND_O2, new O2Kind() },
+            { CollectorData.KIND_PS, new PSKind() },
+            { CollectorData.KIND_RC, new RCKind() },
+            { CollectorData.KIND_FLOW, new FlowKind() },
+            { CollectorData.KIND_O22, new O22Kind() },
+            { CollectorData.KIND_FLOW2, new Flow2Kind() },
+            { CollectorData.KIND_LL, new LLKind() },
+            { CollectorData.KIND_YH2, new YH2Kind() },
+            { CollectorData.KIND_NH2, new NH2Kind() },
+            { CollectorData.KIND_YH3, new YH3Kind() },
+            { CollectorData.KIND_NH3, new NH3Kind() },
+            { CollectorData.KIND_O23, new O23Kind() },
+            { CollectorData.KIND_WL, new WLKind() },
+            { CollectorData.KIND_PH2, new PH2Kind() },
             { 19, new NYHKind() }
         };
 
@@ -42,7 +43,7 @@ namespace PondCore
         /// </summary>
         public static bool IsWaterLevel(int kind)
         {
-            return kind == 3 || kind == 6 || kind == 11 || kind == 17;
+            return kind == CollectorData.KIND_DEEP || kind == CollectorData.KIND_PS || kind == CollectorData.KIND_LL || kind == CollectorData.KIND_WL;
         }
     }
 }

@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using PondDb;
 using PondDb.Models;
+using PondDevice;
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -57,7 +58,7 @@ namespace PondCore
                         {
                             continue;
                         }
-                        if (DeviceManager.Collectors[d.ComId].StatusDict[d.Addr].State != 0)
+                        if (DeviceManager.Collectors[d.ComId].StatusDict[d.Addr].State != CollectorV1.CollectorStatus.STATE_NORMAL)
                         {
                             continue;
                         }
@@ -93,13 +94,13 @@ namespace PondCore
                         mDateTip = dateTip;
                     }
 
-                    // Account details are read once and again only after ChangeAcount, not on
+                    // Account details are read once and again only after ChangeAccount, not on
                     // every pass.
                     if (mChangeAccount)
                     {
-                        var netAccount = ConfigData.GetByKeys(new List<string>() { "NET_USERNAME", "NET_PASSWORD" });
-                        mUsername = netAccount["NET_USERNAME"].ToString();
-                        mPassword = netAccount["NET_PASSWORD"].ToString();
+                        var netAccount = ConfigData.GetByKeys(new List<string>() { ConfigData.NET_USERNAME, ConfigData.NET_PASSWORD });
+                        mUsername = netAccount[ConfigData.NET_USERNAME].ToString();
+                        mPassword = netAccount[ConfigData.NET_PASSWORD].ToString();
                         mChangeAccount = false;
                     }
 
@@ -150,12 +151,12 @@ namespace PondCore
                                             break;
                                         }
                                     }
-                                    LogData.Add("AUTO", "定时关闭失败", JsonConvert.SerializeObject(task));
+                                    LogData.Add(LogData.GROUP_AUTO, "定时关闭失败", JsonConvert.SerializeObject(task));
                                     NetApi.MakeNotice(mUsername, mPassword, String.Format("定时关闭鱼池{0}{1}失败", task.Pond.No, tip));
                                 }
                                 else
                                 {
-                                    LogData.Add("AUTO", "定时关闭成功", JsonConvert.SerializeObject(task));
+                                    LogData.Add(LogData.GROUP_AUTO, "定时关闭成功", JsonConvert.SerializeObject(task));
                                 }
                             }
                             else
@@ -171,12 +172,12 @@ namespace PondCore
                                             break;
                                         }
                                     }
-                                    LogData.Add("AUTO", "定时打开失败", JsonConvert.SerializeObject(task));
+                                    LogData.Add(LogData.GROUP_AUTO, "定时打开失败", JsonConvert.SerializeObject(task));
                                     NetApi.MakeNotice(mUsername, mPassword, String.Format("定时打开鱼池{0}{1}失败", task.Pond.No, tip));
                                 }
                                 else
                                 {
-                                    LogData.Add("AUTO", "定时打开成功", JsonConvert.SerializeObject(task));
+                                    LogData.Add(LogData.GROUP_AUTO, "定时打开成功", JsonConvert.SerializeObject(task));
                                 }
                             }
                         }
@@ -204,7 +205,7 @@ namespace PondCore
         /// <summary>
         /// Asks the loop to reread the account details on its next pass.
         /// </summary>
-        public static void ChangeAcount()
+        public static void ChangeAccount()
         {
             mChangeAccount = true;
         }

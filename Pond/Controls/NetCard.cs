@@ -30,7 +30,7 @@ namespace Pond.Controls {
                 ["NET_USERNAME"]= vUsername.Text,
                 ["NET_PASSWORD"] = mPassword
             } );
-            TaskManager.ChangeAcount();
+            TaskManager.ChangeAccount();
             StatusManager.ChangeAccount();
             AuthManager.ChangeAccount();
 
