@@ -57,7 +57,7 @@ namespace Pond
 
             // A null or empty SETTING_PWD means no password is set, so settings open without the
             // dialog.
-            if (string.IsNullOrEmpty(PondDb.ConfigData.GetOne("SETTING_PWD")))
+            if (string.IsNullOrEmpty(PondDb.ConfigData.GetOne(PondDb.ConfigData.SETTING_PWD)))
             {
                 isOk = true;
                 mPage = 1;

@@ -1,3 +1,5 @@
+using PondDb;
+
 namespace Pond
 {
     /// <summary>
@@ -17,13 +19,13 @@ namespace Pond
 
             switch (kind)
             {
-                case 0:
+                case ComData.KIND_CTRL:
                     ret = "控制";
                     break;
-                case 1:
+                case ComData.KIND_COL:
                     ret = "采集";
                     break;
-                case 2:
+                case ComData.KIND_SWITCH:
                     ret = "开关";
                     break;
             }

@@ -39,7 +39,7 @@ namespace Pond.Controls {
             mComs = coms;
             // Only water-level kinds and kind 12 get the settings button; vSetting_Click splits on
             // the same two conditions.
-            if( KindManager.IsWaterLevel( mData.Kind ) || mData.Kind == 12 ) {
+            if( KindManager.IsWaterLevel( mData.Kind ) || mData.Kind == CollectorData.KIND_YH2 ) {
                 vSetting.Visible = true;
             }
             else {
@@ -65,18 +65,18 @@ namespace Pond.Controls {
         }
 
         private void vEdit_Click( object sender, EventArgs e ) {
-            var frm2 = new CollectorSave();
-            frm2.Saved += new Action( delegate () {
+            var frm = new CollectorSave();
+            frm.Saved += new Action( delegate () {
                 DataUpdated?.Invoke();
             } );
-            frm2.SetData( mData );
-            frm2.ShowDialog();
+            frm.SetData( mData );
+            frm.ShowDialog();
         }
 
         private void vDel_Click( object sender, EventArgs e ) {
-            var frm2 = new DmUI.Choose();
-            frm2.SetMessage( "确定删除？" );
-            frm2.OK += new Action( delegate () {
+            var frm = new DmUI.Choose();
+            frm.SetMessage( "确定删除？" );
+            frm.OK += new Action( delegate () {
                 try {
                     // Only records with PondId above zero are deleted through CollectorData; for
                     // others the card still raises DataDeleted.
@@ -85,14 +85,14 @@ namespace Pond.Controls {
                     }
                     // If ToDelete throws, the catch skips this, so the dialog stays open,
                     // DataDeleted is not raised and a toast tells of the failure.
-                    frm2.Close();
+                    frm.Close();
                     DataDeleted?.Invoke();
                 }
                 catch( Exception ) {
                     DmUI.Toast.Show( "删除失败" );
                 }
             } );
-            frm2.ShowDialog();
+            frm.ShowDialog();
         }
 
         private void vSetting_Click( object sender, EventArgs e ) {
@@ -104,13 +104,13 @@ namespace Pond.Controls {
                 } );
                 frm.ShowDialog();
             }
-            else if( mData.Kind == 12 ) {
-                var frm2 = new CollectorSetting2();
-                frm2.SetData( mData );
-                frm2.Saved += new Action( delegate () {
+            else if( mData.Kind == CollectorData.KIND_YH2 ) {
+                var frm = new CollectorSetting2();
+                frm.SetData( mData );
+                frm.Saved += new Action( delegate () {
                     DataUpdated?.Invoke();
                 } );
-                frm2.ShowDialog();
+                frm.ShowDialog();
             }
         }
     }

@@ -27,8 +27,8 @@ namespace Pond.Controls {
         /// </summary>
         private void vSave_Click( object sender, EventArgs e ) {
             ConfigData.UpdateValue( new Dictionary<string, object>() {
-                ["NET_USERNAME"]= vUsername.Text,
-                ["NET_PASSWORD"] = mPassword
+                [ConfigData.NET_USERNAME]= vUsername.Text,
+                [ConfigData.NET_PASSWORD] = mPassword
             } );
             TaskManager.ChangeAccount();
             StatusManager.ChangeAccount();
@@ -52,7 +52,6 @@ namespace Pond.Controls {
             frm.SetTextMode( true, false, "" );
             frm.TextOk += delegate ( Control s, string t ) {
                 mPassword = t;
-                vPassword.Text = t.ToString();
                 // One bullet per character, so a 6-character password shows as ●●●●●●.
                 vPassword.Text = string.Empty.PadLeft( mPassword.Length, '●' );
                 frm.Close();
@@ -68,9 +67,9 @@ namespace Pond.Controls {
             // Fixed prefix shown before the username; it is never saved, so NET_USERNAME holds
             // only the part after it.
             vPre.Text = "DM-PD-10-";
-            var dict = ConfigData.GetByKeys(new List<string> {"NET_USERNAME", "NET_PASSWORD" });
-            vUsername.Text= dict["NET_USERNAME"].ToString();
-            mPassword = dict["NET_PASSWORD"].ToString();
+            var dict = ConfigData.GetByKeys(new List<string> {ConfigData.NET_USERNAME, ConfigData.NET_PASSWORD });
+            vUsername.Text= dict[ConfigData.NET_USERNAME].ToString();
+            mPassword = dict[ConfigData.NET_PASSWORD].ToString();
             vPassword.Text = string.Empty.PadLeft(mPassword.Length,'●');
         }
     }// class end

@@ -21,7 +21,7 @@ namespace Pond.Controls {
         /// (case-sensitive) and the new one is filled in and differs from it.
         /// </summary>
         private void vUpdate_Click( object sender, EventArgs e ) {
-            string old = ConfigData.GetOne( "SETTING_PWD" );
+            string old = ConfigData.GetOne( ConfigData.SETTING_PWD );
             if( old != vOld.Text ) {
                 Toast.Show( "原密码错误" );
                 return;
@@ -38,8 +38,8 @@ namespace Pond.Controls {
             }
             // Stored first, then logged and uploaded; the success toast shows only after all three
             // calls return.
-            ConfigData.UpdateValue( "SETTING_PWD", vNew.Text );
-            LogData.Add( "USER", "更新密码", string.Empty );
+            ConfigData.UpdateValue( ConfigData.SETTING_PWD, vNew.Text );
+            LogData.Add( LogData.GROUP_USER, "更新密码", string.Empty );
             StatusManager.UploadConfig();
             Toast.Show( "保存成功" );
         }
@@ -63,7 +63,7 @@ namespace Pond.Controls {
             var frm = new NumKey();
             frm.SetTextMode( true, false, "" );
             frm.TextOk += delegate ( Control s, string t ) {
-                vNew.Text = t.ToString();
+                vNew.Text = t;
                 frm.Close();
             };
             frm.ShowDialog();

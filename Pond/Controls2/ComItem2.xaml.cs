@@ -32,7 +32,7 @@ namespace Pond.Controls2
             mData = data;
             // The settings icon shows only for kinds 0 and 1, the only kinds
             // vSetting_MouseLeftButtonUp opens a dialog for.
-            if (mData.Kind == 0 || mData.Kind == 1)
+            if (mData.Kind == ComData.KIND_CTRL || mData.Kind == ComData.KIND_COL)
             {
                 vSetting.Visibility = System.Windows.Visibility.Visible;
             }
@@ -43,37 +43,36 @@ namespace Pond.Controls2
             vNo.Text = string.Format("编号：{0}", mData.No);
             vCom.Text = string.Format("端口：{0}", mData.Com);
             vKind.Text = string.Format("类型：{0}", ViewHelper.GetComKind(mData.Kind));
-            if (mData.Kind == 1)
+            if (mData.Kind == ComData.KIND_COL)
             {
 
                 // A port missing from the device table shows as not running. A running device with
                 // a null Error shows as normal.
                 if (PondCore.DeviceManager.Collectors.ContainsKey(mData.Id))
                 {
-                    vStatus.Text = string.Format("状态：{0}", ((Com)(PondCore.DeviceManager.Collectors[mData.Id])).Error ?? "正常"); //当前状态
+                    vStatus.Text = string.Format("状态：{0}", PondCore.DeviceManager.Collectors[mData.Id].Error ?? "正常"); //当前状态
                 }
                 else
                 {
                     vStatus.Text = "状态：未运行";
                 }
             }
-            else if (mData.Kind == 0)
+            else if (mData.Kind == ComData.KIND_CTRL)
             {
                 if (PondCore.DeviceManager.Ponds.ContainsKey(mData.Id))
                 {
-                    vStatus.Text = string.Format("状态：{0}", ((Com)(PondCore.DeviceManager.Ponds[mData.Id])).Error ?? "正常"); //当前状态
+                    vStatus.Text = string.Format("状态：{0}", PondCore.DeviceManager.Ponds[mData.Id].Error ?? "正常"); //当前状态
                 }
                 else
                 {
                     vStatus.Text = "状态：未运行";
                 }
             }
-            else if (mData.Kind == 2)
+            else if (mData.Kind == ComData.KIND_SWITCH)
             {
                 if (PondCore.DeviceManager.Tanks.ContainsKey(mData.Id))
                 {
-                    // Switch ports (kind 2) are read as Rs485, not Com.
-                    vStatus.Text = string.Format("状态：{0}", ((PondDevice.Rs485)PondCore.DeviceManager.Tanks[mData.Id]).Error ?? "正常"); //当前状态
+                    vStatus.Text = string.Format("状态：{0}", PondCore.DeviceManager.Tanks[mData.Id].Error ?? "正常"); //当前状态
                 }
                 else
                 {
@@ -96,13 +95,13 @@ namespace Pond.Controls2
 
         private void vSetting_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (mData.Kind == 0) //鱼池
+            if (mData.Kind == ComData.KIND_CTRL) //鱼池
             {
                 PondConf w = new PondConf();
                 w.SetData(mData);
                 w.ShowDialog();
             }
-            else if (mData.Kind == 1) //环境监测仪
+            else if (mData.Kind == ComData.KIND_COL) //环境监测仪
             {
                 CollectorConf w = new CollectorConf();
                 w.SetData(mData);
@@ -126,7 +125,7 @@ namespace Pond.Controls2
                 try
                 {
                     // Switch ports use a separate delete call from other kinds.
-                    if (mData.Kind == 2)//开关量
+                    if (mData.Kind == ComData.KIND_SWITCH)//开关量
                         PondDb.ComData.ToDeleteSwitch(mData.Id);
                     else
                         PondDb.ComData.ToDelete(mData.Id);
@@ -147,13 +146,13 @@ namespace Pond.Controls2
         private void vTest_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             // Only kinds 2 and 1 have a test window; for other kinds a click does nothing.
-            if (mData.Kind == 2)
+            if (mData.Kind == ComData.KIND_SWITCH)
             {
                 DeviceMainWp w = new DeviceMainWp();
                 w.SetData(mData);
                 w.ShowDialog();
             }
-            else if (mData.Kind == 1)
+            else if (mData.Kind == ComData.KIND_COL)
             {
                 DeviceCollectorWp w = new DeviceCollectorWp();
                 w.SetData(mData);

@@ -39,21 +39,22 @@ namespace Pond.Controls2
                     {
                         CollectorStatus status = DeviceManager.Collectors[mData.ComId].StatusDict[mData.Addr];
 
-                        // State 2 is a serial-port error, 1 a communication error and 0 a
-                        // completed reading. Any other state leaves the previous text.
-                        if (status.State == 2)
+                        // STATE_COM is a serial-port error, STATE_TIMEOUT a communication error
+                        // and STATE_NORMAL a completed reading. Any other state leaves the
+                        // previous text.
+                        if (status.State == CollectorStatus.STATE_COM)
                         {
                             vFirst.Text = "串口异常";
                             vSecond.Text = string.Empty;
                             vThird.Text = string.Empty;
                         }
-                        else if (status.State == 1)
+                        else if (status.State == CollectorStatus.STATE_TIMEOUT)
                         {
                             vFirst.Text = "通讯异常";
                             vSecond.Text = string.Empty;
                             vThird.Text = string.Empty;
                         }
-                        else if (status.State == 0)//已经采集
+                        else if (status.State == CollectorStatus.STATE_NORMAL)//已经采集
                         {
                             // Without authorisation, readings are hidden and the per-kind
                             // formatting is skipped.
@@ -68,13 +69,13 @@ namespace Pond.Controls2
                             // Each kind keeps its values at fixed Data indexes, and they are not
                             // in display order. For kind 0, Data[1] is shown in ℃ first and
                             // Data[0] as a percentage second.
-                            if (mData.Kind == 0) //温度
+                            if (mData.Kind == CollectorData.KIND_TEMP) //温度
                             {
                                 vFirst.Text = string.Format("{0}℃", status.Data[1]);
                                 vSecond.Text = string.Format("{0}%", status.Data[0]);
                                 vThird.Text = string.Empty;
                             }
-                            else if (mData.Kind == 5)//溶氧
+                            else if (mData.Kind == CollectorData.KIND_O2)//溶氧
                             {
                                 // The f2 format rounds to two places, so 7.456 shows as
                                 // "7.46mg/L".
@@ -82,32 +83,32 @@ namespace Pond.Controls2
                                 vSecond.Text = string.Format("{0:f2}%", status.Data[0]);
                                 vThird.Text = string.Format("{0:f1}℃", status.Data[2]);
                             }
-                            else if (mData.Kind == 4)
+                            else if (mData.Kind == CollectorData.KIND_YH)
                             {
                                 vFirst.Text = string.Format("{0:f2}mg/L", status.Data[0]);
                                 vSecond.Text = string.Format("{0:f1}℃", status.Data[1]);
                                 vThird.Text = string.Empty;
                             }
-                            else if (mData.Kind == 3)//液位
+                            else if (mData.Kind == CollectorData.KIND_DEEP)//液位
                             {
                                 // The f3 format pads to three places, so 1.2 shows as "1.200m".
                                 vFirst.Text = string.Format("{0:f3}m", status.Data[0]);
                                 vSecond.Text = string.Empty;
                                 vThird.Text = string.Empty;
                             }
-                            else if (mData.Kind == 2)//氨氮
+                            else if (mData.Kind == CollectorData.KIND_NH)//氨氮
                             {
                                 vFirst.Text = string.Format("{0:f3}mg/L", status.Data[0]);
                                 vSecond.Text = string.Format("{0:f1}", status.Data[1]);
                                 vThird.Text = string.Format("{0:f1}℃", status.Data[2]);
                             }
-                            else if (mData.Kind == 1)
+                            else if (mData.Kind == CollectorData.KIND_PH)
                             {
                                 vFirst.Text = string.Format("{0:f1}", status.Data[0]);
                                 vSecond.Text = string.Format("{0:f1}℃", status.Data[1]);
                                 vThird.Text = string.Empty;
                             }
-                            else if (mData.Kind == 6) //液位V3
+                            else if (mData.Kind == CollectorData.KIND_PS) //液位V3
                             {
                                 vFirst.Text = string.Format("{0:f3}m", status.Data[0]);
                                 // Data[1] is printed unformatted, with its unit chosen by the code
@@ -115,19 +116,19 @@ namespace Pond.Controls2
                                 vSecond.Text = string.Format("{0}{1}", status.Data[1], ViewHelper.GetPSUnit(status.Data[2]));
                                 vThird.Text = string.Empty;
                             }
-                            else if (mData.Kind == 11) //液位V4
+                            else if (mData.Kind == CollectorData.KIND_LL) //液位V4
                             {
                                 vFirst.Text = string.Format("{0:f3}m", status.Data[0]);
                                 vSecond.Text = string.Format("{0}{1}", status.Data[1], ViewHelper.GetLLUnit(status.Data[2]));
                                 vThird.Text = string.Empty;
                             }
-                            else if (mData.Kind == 7)//氨氮V2
+                            else if (mData.Kind == CollectorData.KIND_RC)//氨氮V2
                             {
                                 vFirst.Text = string.Format("{0:f3}mg/L", status.Data[0]);
                                 vSecond.Text = string.Format("{0:f3}mg/L", status.Data[1]);
                                 vThird.Text = string.Format("{0:f1}℃", status.Data[2]);
                             }
-                            else if (mData.Kind == 8)//流量
+                            else if (mData.Kind == CollectorData.KIND_FLOW)//流量
                             {
                                 // Flow kinds read Data[3] and skip Data[2], so they need at least
                                 // four values.
@@ -135,37 +136,37 @@ namespace Pond.Controls2
                                 vSecond.Text = string.Format("{0:f3}m³", status.Data[1]);
                                 vThird.Text = string.Format("{0:f1}%", status.Data[3]);
                             }
-                            else if (mData.Kind == 9) //亚硝氮
+                            else if (mData.Kind == CollectorData.KIND_O22) //亚硝氮
                             {
                                 vFirst.Text = string.Format("{0:f2}mg/L", status.Data[0]);
                                 vSecond.Text = string.Format("{0:f1}℃", status.Data[1]);
                                 vThird.Text = string.Empty;
                             }
-                            else if (mData.Kind == 10) //流量V2
+                            else if (mData.Kind == CollectorData.KIND_FLOW2) //流量V2
                             {
                                 vFirst.Text = string.Format("{0:f2}m³/h", status.Data[0]);
                                 vSecond.Text = string.Format("{0:f3}m³", status.Data[1]);
                                 vThird.Text = string.Format("{0:f1}%", status.Data[3]);
                             }
-                            else if (mData.Kind == 12) //亚硝氮V2
+                            else if (mData.Kind == CollectorData.KIND_YH2) //亚硝氮V2
                             {
                                 vFirst.Text = string.Format("{0:f3}mg/L", status.Data[0]);
                                 vSecond.Text = string.Format("{0:f1}℃", status.Data[1]);
                                 vThird.Text = string.Empty;
                             }
-                            else if (mData.Kind == 13) //亚硝氮V3
+                            else if (mData.Kind == CollectorData.KIND_NH2) //亚硝氮V3
                             {
                                 vFirst.Text = string.Format("{0:f3}mg/L", status.Data[0]);
                                 vSecond.Text = string.Empty;
                                 vThird.Text = string.Empty;
                             }
-                            else if (mData.Kind == 14) //亚硝氮V4
+                            else if (mData.Kind == CollectorData.KIND_YH3) //亚硝氮V4
                             {
                                 vFirst.Text = string.Format("{0:f3}mg/L", status.Data[0]);
                                 vSecond.Text = string.Empty;
                                 vThird.Text = string.Empty;
                             }
-                            else if (mData.Kind == 15) //亚硝氮V5
+                            else if (mData.Kind == CollectorData.KIND_NH3) //亚硝氮V5
                             {
                                 vFirst.Text = string.Format("{0:f3}mg/L", status.Data[0]);
                                 vSecond.Text = string.Empty;

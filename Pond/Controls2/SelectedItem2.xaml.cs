@@ -10,7 +10,7 @@ namespace Pond.Controls2
     /// </summary>
     public partial class SelectedItem2 : UserControl
     {
-        private bool mIsCheced;
+        private bool mIsChecked;
         private int mNo;
 
         public SelectedItem2()
@@ -27,12 +27,12 @@ namespace Pond.Controls2
         {
             get
             {
-                return mIsCheced;
+                return mIsChecked;
             }
             set
             {
-                mIsCheced = value;
-                if (mIsCheced)
+                mIsChecked = value;
+                if (mIsChecked)
                 {
                     vMain.Background = new ImageBrush(new BitmapImage(new Uri("pack://application:,,,/Resources/selected1.png")));
                 }

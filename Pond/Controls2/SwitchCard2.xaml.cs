@@ -99,12 +99,12 @@ namespace Pond.Controls2
                     if (PondCore.DeviceManager.Tanks[this.mData.SwitchId].GetValveStatus((ushort)(num)) == PondDevice.ValveCmd.ValveParam.SLAVE_VALVE_OPEN)
                     {
                         PondCore.DeviceManager.Tanks[this.mData.SwitchId].CloseValve((ushort)(num));
-                        PondDb.LogData.Add("USER", "关闭:" + num, null);
+                        PondDb.LogData.Add(PondDb.LogData.GROUP_USER, "关闭:" + num, null);
                     }
                     else
                     {
                         PondCore.DeviceManager.Tanks[this.mData.SwitchId].OpenValve((ushort)(num));
-                        PondDb.LogData.Add("USER", "打开:" + num, null);
+                        PondDb.LogData.Add(PondDb.LogData.GROUP_USER, "打开:" + num, null);
                     }
                 }
             }

@@ -53,7 +53,7 @@ namespace Pond.Controls2
             // The record is deleted and logged, the task list is uploaded again, and only then is
             // the owner told to remove the item.
             TaskData.ToDelete(mData.Id);
-            LogData.Add("USER", "删除定时", JsonConvert.SerializeObject(mData));
+            LogData.Add(LogData.GROUP_USER, "删除定时", JsonConvert.SerializeObject(mData));
 
             PondCore.StatusManager.UploadTask();
 

@@ -1,4 +1,5 @@
 using DmUI.Controls;
+using PondDb;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Forms;
@@ -16,9 +17,9 @@ namespace Pond.Cut
 
         private static Dictionary<int, ICut> mCuts = new Dictionary<int, ICut>() 
         {
-            {16,new O23Cut() },
-            {17,new WlCut() },
-            {18,new Ph2Cut() },
+            {CollectorData.KIND_O23,new O23Cut() },
+            {CollectorData.KIND_WL,new WlCut() },
+            {CollectorData.KIND_PH2,new Ph2Cut() },
             {19,new NYHCut() }
         };
         

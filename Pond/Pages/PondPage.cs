@@ -70,8 +70,8 @@ namespace Pond.Pages
 
         private void initView()
         {
-            mColComs = ComData.GetList(1);
-            mTankComs = ComData.GetList(2);
+            mColComs = ComData.GetList(ComData.KIND_COL);
+            mTankComs = ComData.GetList(ComData.KIND_SWITCH);
             // The blank first entry means "no switch". Controller i therefore sits at combo index
             // i + 1, and vSave_Click subtracts 1 to map back.
             vSwitch.Items.Add("");
@@ -189,7 +189,7 @@ namespace Pond.Pages
             vList.Controls.Clear();
             vList.Controls.Add(this.vAdd);
             mList = PondData.GetList();
-            CheckItem item0 = null;
+            CheckItem selected = null;
             for (int i = 0; i < mList.Count; i++)
             {
                 var item = new CheckItem();
@@ -209,7 +209,7 @@ namespace Pond.Pages
                 if (mList[i].Id == mId)
                 {
                     mData = mList[i];
-                    item0 = item;
+                    selected = item;
                 }
                 vList.Controls.Add(item);
             }
@@ -222,14 +222,14 @@ namespace Pond.Pages
             }
             else
             {
-                if (item0 == null)
+                if (selected == null)
                 {
                     mData = mList[0];
                     mId = mList[0].Id;
                     // Index 1 is the first CheckItem, because vAdd occupies index 0.
-                    item0 = vList.Controls[1] as CheckItem;
+                    selected = vList.Controls[1] as CheckItem;
                 }
-                changeItem(item0);
+                changeItem(selected);
             }
             dataToView();
         }
@@ -280,7 +280,7 @@ namespace Pond.Pages
                 Toast.Show("编号已存在");
                 return;
             }
-            mData.No = int.Parse(vNo.Text);
+            mData.No = no;
             mData.SwitchId = vSwitch.SelectedIndex > 0 ? mTankComs[vSwitch.SelectedIndex - 1].Id : 0;
             var list =new List<SwitchValve>();
             foreach (var a in vSwitchList.Controls)

@@ -79,7 +79,7 @@ namespace Pond.Pages2
             cs.SetData(new ComModel());
             cs.Saved += () =>
             {
-                mIsLoad = true; ;
+                mIsLoad = true;
             };
             cs.ShowDialog();
         }

@@ -45,9 +45,9 @@ namespace Pond.Pages2
                 card.SetData(mPonds[i], list);
                 mPondCards.Add(card);
 
-                SwitchCard2 card1 = new SwitchCard2();
-                card1.SetData(mPonds[i]);
-                mSwitchCards.Add(card1);
+                SwitchCard2 switchCard = new SwitchCard2();
+                switchCard.SetData(mPonds[i]);
+                mSwitchCards.Add(switchCard);
             }
             // This only flags the change, and the first tick places the cards.
             setIndex(0);
@@ -58,7 +58,7 @@ namespace Pond.Pages2
             }
             mTimer = new DispatcherTimer();
             mTimer.Interval = new TimeSpan(0, 0, 0, 0, 100);
-            mTimer.Tick += MTimer_Elapsed;
+            mTimer.Tick += MTimer_Tick;
             mTimer.Start();
         }
 
@@ -66,7 +66,7 @@ namespace Pond.Pages2
         /// Every 100 ms this applies a pending selection and then pushes current data into the
         /// shown cards. Exceptions are swallowed.
         /// </summary>
-        private void MTimer_Elapsed(object sender, EventArgs e)
+        private void MTimer_Tick(object sender, EventArgs e)
         {
             try
             {
@@ -114,9 +114,9 @@ namespace Pond.Pages2
             mChangeIndex = true;
         }
 
-        private void Item_Selected(int obj)
+        private void Item_Selected(int index)
         {
-            setIndex(obj);
+            setIndex(index);
         }
 
         private List<List<CollectorModel>> mCollectors = new List<List<CollectorModel>>();

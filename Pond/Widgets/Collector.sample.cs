@@ -71,9 +71,9 @@ namespace Pond.Widgets
         {
             // vGap only ever holds the designer's "30" or an integer from the keypad (range
             // 1–200), so this parse is expected to succeed.
-            var sg = int.Parse(vGap.Text);
+            var gap = int.Parse(vGap.Text);
             // This reads mSamples, so it relies on loadData having run first.
-            var len = mSamples.Count * sg;
+            var len = mSamples.Count * gap;
             // 1598 matches the designed chart and scroll-panel width, so the chart never gets
             // narrower than its panel. A wider chart scrolls, since panel3 has AutoScroll on. For
             // example, 40 samples × 30 = 1200, which is raised to 1598; 100 samples × 30 = 3000
@@ -190,7 +190,7 @@ namespace Pond.Widgets
         /// <summary>
         /// Appends one point and widens the running min/max.
         /// </summary>
-        void addPoint(double value, SampleModel item, System.Windows.Forms.DataVisualization.Charting.Series serial)
+        void addPoint(double value, SampleModel item, System.Windows.Forms.DataVisualization.Charting.Series series)
         {
             if (mMax == -1)
             {
@@ -216,7 +216,7 @@ namespace Pond.Widgets
             }
             // Seconds are dropped, so X has minute precision. Invalid date parts make this
             // constructor throw.
-            serial.Points.AddXY(new DateTime(item.Year, item.Month, item.Day, item.Hour, item.Minute, 0), value);
+            series.Points.AddXY(new DateTime(item.Year, item.Month, item.Day, item.Hour, item.Minute, 0), value);
         }
 
         public void SetData(CollectorModel data)
@@ -236,8 +236,8 @@ namespace Pond.Widgets
             var node = SampleData.GetNode(vDate.Value.Date);
             // The range runs from the selected day's node to the next day's node, covering one
             // day.
-            var node1 = SampleData.GetNode(vDate.Value.Date.AddDays(1));
-            mSamples = SampleData.GetListByCid(mData.Id, node, node1);
+            var nextNode = SampleData.GetNode(vDate.Value.Date.AddDays(1));
+            mSamples = SampleData.GetListByCid(mData.Id, node, nextNode);
             setGap();
 
             if (mData.Kind == CollectorData.KIND_PH)
@@ -391,17 +391,17 @@ namespace Pond.Widgets
 
         private void vExport_Click(object sender, EventArgs e)
         {
-            SaveFileDialog open = new SaveFileDialog();
-            open.Filter = "图片|*.png";
-            open.Title = "保存图片";
-            if (open.ShowDialog() == DialogResult.OK)
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "图片|*.png";
+            dialog.Title = "保存图片";
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
-                var name = open.FileName;//返回文件路径
+                var name = dialog.FileName;//返回文件路径
                 // Saves the whole chart at its current width, including any part scrolled out of
                 // view.
                 vChart.SaveImage(name, System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Png);
             }
-            open.Dispose();
+            dialog.Dispose();
         }
 
         private void vGap_Click(object sender, EventArgs e)

@@ -29,7 +29,7 @@ namespace Pond.Widgets
             {
                 vKind.Items.Add(StatusManager.GetCollectorKind(i, true));
             }
-            mComs = ComData.GetList(1);
+            mComs = ComData.GetList(ComData.KIND_COL);
             foreach (var a in mComs)
             {
                 vCom.Items.Add(a.No);
@@ -80,7 +80,7 @@ namespace Pond.Widgets
                 {
                     CollectorData.ToAdd(mData);
                 }
-                LogData.Add("USER", "保存仪器", JsonConvert.SerializeObject(mData));
+                LogData.Add(LogData.GROUP_USER, "保存仪器", JsonConvert.SerializeObject(mData));
             }
             Saved?.Invoke();
             Close();

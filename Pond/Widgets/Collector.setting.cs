@@ -23,7 +23,7 @@ namespace Pond.Widgets
             InitializeComponent();
 
             // The blank first entry means no switch, so switch i sits at combo index i + 1.
-            mSwitchs = ComData.GetList(2);
+            mSwitchs = ComData.GetList(ComData.KIND_SWITCH);
             vSwitch.Items.Add("");
             foreach (var a in mSwitchs)
             {

@@ -34,8 +34,8 @@ namespace Pond.Widgets
 			//初始化串口列表
 			freshCom();
 
-			vKind.Items.Add(ViewHelper.GetComKind(1));
-			vKind.Items.Add(ViewHelper.GetComKind(2));
+			vKind.Items.Add(ViewHelper.GetComKind(ComData.KIND_COL));
+			vKind.Items.Add(ViewHelper.GetComKind(ComData.KIND_SWITCH));
 		}
 
 		private void _MouseDown(object sender, MouseEventArgs e)
@@ -137,9 +137,9 @@ namespace Pond.Widgets
 			key.SetMin(min);
 			key.SetMax(max);
 			key.SetControl(control);
-			key.Ok += (s, w) =>
+			key.Ok += (s, value) =>
 			{
-				control.Text = w.ToString();
+				control.Text = value.ToString();
 				key.Close();
 			};
 			key.ShowDialog();
@@ -202,7 +202,7 @@ namespace Pond.Widgets
 			{
 				ComData.ToAdd(mData);
 			}
-			LogData.Add("USER", "保存串口", JsonConvert.SerializeObject(mData));
+			LogData.Add(LogData.GROUP_USER, "保存串口", JsonConvert.SerializeObject(mData));
 			// Runs after the store so devices, polling and status upload pick up the saved entry.
 			DeviceManager.UpdateCom();
 			GatherManager.UpdateComTask();

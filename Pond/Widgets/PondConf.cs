@@ -61,10 +61,10 @@ namespace Pond.Widgets
             frm.SetMin(min);
             frm.SetMax(max);
             frm.SetControl(control);
-            frm.Ok += (s, w) =>
+            frm.Ok += (s, value) =>
             {
                 // Values are shown without padding, and vSave parses them back as bytes.
-                control.Text = w.ToString();
+                control.Text = value.ToString();
                 frm.Close();
             };
             frm.ShowDialog();
@@ -87,9 +87,9 @@ namespace Pond.Widgets
         {
             try
             {
-                // SetData must run first. Only a State of 5 counts as success. A parse error or an
+                // SetData must run first. Only STATE_NORMAL counts as success. A parse error or an
                 // unknown Id lands in the catch, which shows the failure too.
-                if (PondCore.DeviceManager.Ponds[mData.Id].SetAddr(byte.Parse(vAddr.Text), new PondDevice.PondCmd.Addr() { Num = byte.Parse(vNewAddr.Text) }).State == 5)
+                if (PondCore.DeviceManager.Ponds[mData.Id].SetAddr(byte.Parse(vAddr.Text), new PondDevice.PondCmd.Addr() { Num = byte.Parse(vNewAddr.Text) }).State == PondDevice.PondV1.STATE_NORMAL)
                 {
                     DmUI.Toast.Show("配置成功");
                 }

@@ -117,16 +117,16 @@ namespace Pond.Widgets
             frm.SetMin(min);
             frm.SetMax(max);
             frm.SetControl(control);
-            frm.Ok += (s, w) =>
+            frm.Ok += (s, value) =>
             {
                 if (control == vHour || control == vMinute || control == vSecond)
                 {
                     // Time fields keep two digits, e.g. 7 becomes "07".
-                    control.Text = w.ToString().PadLeft(2, '0');
+                    control.Text = value.ToString().PadLeft(2, '0');
                 }
                 else
                 {
-                    control.Text = w.ToString();
+                    control.Text = value.ToString();
                 }
                 frm.Close();
             };
@@ -150,7 +150,7 @@ namespace Pond.Widgets
                 task.Num = mNum[vNum.SelectedIndex];
 
                 PondDb.TaskData.ToAdd(task);
-                PondDb.LogData.Add("USER", "增加定时", Newtonsoft.Json.JsonConvert.SerializeObject(task));
+                PondDb.LogData.Add(PondDb.LogData.GROUP_USER, "增加定时", Newtonsoft.Json.JsonConvert.SerializeObject(task));
 
                 // The task is stored before the scheduler reloads and before the upload, so both
                 // see it.

@@ -11,7 +11,7 @@ namespace Pond.Widgets
 	/// </summary>
 	public partial class Pwd : Form
 	{
-		private string mFrom;
+		private string mInput;
 		private string mPwd;
 
 		/// <summary>
@@ -80,7 +80,7 @@ namespace Pond.Widgets
 		private void vOk_Click(object sender, EventArgs e)
 		{
 			// A match fires Ok but leaves the dialog open; closing it is up to the subscriber.
-			if (mFrom == mPwd && Ok != null)
+			if (mInput == mPwd && Ok != null)
 			{
 				Ok();
 			}
@@ -96,11 +96,11 @@ namespace Pond.Widgets
 			NumKey key = new NumKey();
 			key.SetControl(sender as Control);
 			key.SetTextMode(true, true, string.Empty);
-			key.TextOk += (w, t) =>
+			key.TextOk += (s, t) =>
 			{
-				mFrom = t.ToString();
+				mInput = t;
 				// Shows one dot per entered character, never the characters themselves.
-				vPwd.Text = string.Empty.PadLeft(mFrom.Length, '●');
+				vPwd.Text = string.Empty.PadLeft(mInput.Length, '●');
 				key.Close();
 			};
 			key.ShowDialog();
@@ -109,7 +109,7 @@ namespace Pond.Widgets
 		{
 			// Read once when the form first loads, so a setting changed while it is open is not
 			// seen.
-			mPwd = ConfigData.GetOne("SETTING_PWD");
+			mPwd = ConfigData.GetOne(ConfigData.SETTING_PWD);
 		}
 	}
 }

@@ -66,9 +66,9 @@ namespace Pond.Widgets2
             numKey.SetControl(new System.Windows.Forms.Control());
             // The handler casts the target to TextBlock. Every caller passes a TextBlock; any
             // other control type would make the cast null and throw when the value is confirmed.
-            numKey.Ok += (s, w) =>
+            numKey.Ok += (s, value) =>
             {
-                (control as TextBlock).Text = w.ToString();
+                (control as TextBlock).Text = value.ToString();
                 numKey.Close();
             };
             numKey.ShowDialog();

@@ -62,9 +62,9 @@ namespace Pond.Widgets2
             numKey.SetMin(min);
             numKey.SetMax(max);
             numKey.SetControl(new System.Windows.Forms.Control());
-            numKey.Ok += (s, w) =>
+            numKey.Ok += (s, value) =>
             {
-                (control as TextBlock).Text = w.ToString();
+                (control as TextBlock).Text = value.ToString();
                 numKey.Close();
             };
             numKey.ShowDialog();
@@ -179,9 +179,9 @@ namespace Pond.Widgets2
         {
             try
             {
-                // 0xFF00 is sent in place of a single valve number. The all-close handler passes
-                // the same value, so keep the two in step.
-                DeviceManager.Tanks[mData.Id].OpenValve(0xFF00);
+                // Tank.ALL_VALVE is sent in place of a single valve number. The all-close handler
+                // passes the same value, so keep the two in step.
+                DeviceManager.Tanks[mData.Id].OpenValve(Tank.ALL_VALVE);
             }
             catch (Exception)
             {
@@ -192,7 +192,7 @@ namespace Pond.Widgets2
         {
             try
             {
-                DeviceManager.Tanks[mData.Id].CloseValve(0xFF00);
+                DeviceManager.Tanks[mData.Id].CloseValve(Tank.ALL_VALVE);
             }
             catch (Exception)
             {
@@ -202,12 +202,11 @@ namespace Pond.Widgets2
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            // Both casts need the tank to be an Rs485, here and in Window_Unloaded.
             if (mData != null)
             {
-                ((Rs485)DeviceManager.Tanks[mData.Id]).Log += DeviceMain_Log;
+                DeviceManager.Tanks[mData.Id].Log += DeviceMain_Log;
 
-                ((Rs485)DeviceManager.Tanks[mData.Id]).IsDebug = true;
+                DeviceManager.Tanks[mData.Id].IsDebug = true;
             }
         }
 
@@ -219,9 +218,9 @@ namespace Pond.Widgets2
                 // reference to the closed window and keeps calling it.
                 if (mData != null)
                 {
-                    ((Rs485)DeviceManager.Tanks[mData.Id]).Log -= DeviceMain_Log;
+                    DeviceManager.Tanks[mData.Id].Log -= DeviceMain_Log;
 
-                    ((Rs485)DeviceManager.Tanks[mData.Id]).IsDebug = false;
+                    DeviceManager.Tanks[mData.Id].IsDebug = false;
                 }
             }
             catch (Exception)

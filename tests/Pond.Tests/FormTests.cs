@@ -25,10 +25,10 @@ namespace Pond.Tests
             int ok = 0;
             pwd.Ok += () => ok++;
             Ui.Click(pwd, "Pwd_Load");
-            Ui.Set(pwd, "mFrom", "1357");
+            Ui.Set(pwd, "mInput", "1357");
             Ui.Click(pwd, "vOk_Click");
             Assert.Equal(0, ok);
-            Ui.Set(pwd, "mFrom", "13579");
+            Ui.Set(pwd, "mInput", "13579");
             Ui.Click(pwd, "vOk_Click");
             Assert.Equal(1, ok);
         }
