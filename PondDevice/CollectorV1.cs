@@ -33,7 +33,7 @@ namespace PondDevice
             public const int STATE_TIMEOUT = 1;
             public const int STATE_COM = 2;
 
-            public System.DateTime LastTime { get; set; }
+            public DateTime LastTime { get; set; }
             public int State { get; set; }
             /// <summary>
             /// Array length and meaning of each slot depend on which Get method last filled the
@@ -64,7 +64,7 @@ namespace PondDevice
             {
                 this.StatusDict[addr] = new CollectorStatus();
             }
-            this.StatusDict[addr].LastTime = System.DateTime.Now;
+            this.StatusDict[addr].LastTime = DateTime.Now;
             this.StatusDict[addr].State = status;
         }
 

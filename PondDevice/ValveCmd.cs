@@ -61,13 +61,13 @@ namespace PondDevice
         public static byte[] GetCmd(int messageId, UInt16 addr, CmdType cmd, byte param, UInt16 value)
         {
             byte[] msgId = BitConverter.GetBytes(messageId);
-            byte[] _addr = BitConverter.GetBytes(addr);
+            byte[] addrBytes = BitConverter.GetBytes(addr);
             byte[] data = BitConverter.GetBytes(value);
 
             // Of the trailing zero pair, the second one is overwritten by the check byte.
             return getBcc(new byte[] { START, 0x10, 
                 msgId[3], msgId[2], msgId[1], msgId[0], 
-                _addr[1], _addr[0], 0x01, (byte)cmd, param, 
+                addrBytes[1], addrBytes[0], 0x01, (byte)cmd, param, 
                 data[1], data[0],
                 0x00, 0x00,
                 END 
@@ -78,13 +78,13 @@ namespace PondDevice
         public static byte[] GetCmd(int messageId, UInt16 addr, CmdType cmd, byte param, UInt16 value, CmdType cmd1, byte param1, UInt16 value1)
         {
             byte[] msgId = BitConverter.GetBytes(messageId);
-            byte[] _addr = BitConverter.GetBytes(addr);
+            byte[] addrBytes = BitConverter.GetBytes(addr);
             byte[] data = BitConverter.GetBytes(value);
             byte[] data1 = BitConverter.GetBytes(value1);
 
             return getBcc(new byte[] { START, 0x15, 
                 msgId[3], msgId[2], msgId[1], msgId[0], 
-                _addr[1], _addr[0], 0x02, (byte)cmd, param, data[1], data[0],  0x00,
+                addrBytes[1], addrBytes[0], 0x02, (byte)cmd, param, data[1], data[0],  0x00,
                 (byte)cmd1, param1, data1[1], data1[0],
                 0x00, 0x00,
                 END 
@@ -97,14 +97,14 @@ namespace PondDevice
                                     CmdType cmd2, byte param2, UInt16 value2)
         {
             byte[] msgId = BitConverter.GetBytes(messageId);
-            byte[] _addr = BitConverter.GetBytes(addr);
+            byte[] addrBytes = BitConverter.GetBytes(addr);
             byte[] data = BitConverter.GetBytes(value);
             byte[] data1 = BitConverter.GetBytes(value1);
             byte[] data2 = BitConverter.GetBytes(value2);
 
             return getBcc(new byte[] { START, 0x1A, 
                 msgId[3], msgId[2], msgId[1], msgId[0], 
-                _addr[1], _addr[0], 0x03, (byte)cmd, param, data[1], data[0],  0x00,
+                addrBytes[1], addrBytes[0], 0x03, (byte)cmd, param, data[1], data[0],  0x00,
                 (byte)cmd1, param1, data1[1], data1[0],  0x00,
                 (byte)cmd2, param2, data2[1], data2[0],
                 0x00, 0x00,
@@ -119,7 +119,7 @@ namespace PondDevice
                                     CmdType cmd3, byte param3, UInt16 value3)
         {
             byte[] msgId = BitConverter.GetBytes(messageId);
-            byte[] _addr = BitConverter.GetBytes(addr);
+            byte[] addrBytes = BitConverter.GetBytes(addr);
             byte[] data = BitConverter.GetBytes(value);
             byte[] data1 = BitConverter.GetBytes(value1);
             byte[] data2 = BitConverter.GetBytes(value2);
@@ -127,7 +127,7 @@ namespace PondDevice
 
             return getBcc(new byte[] { START, 0x1F, 
                 msgId[3], msgId[2], msgId[1], msgId[0], 
-                _addr[1], _addr[0], 0x04, (byte)cmd, param, data[1], data[0],  0x00,
+                addrBytes[1], addrBytes[0], 0x04, (byte)cmd, param, data[1], data[0],  0x00,
                 (byte)cmd1, param1, data1[1], data1[0],  0x00,
                 (byte)cmd2, param2, data2[1], data2[0],  0x00,
                 (byte)cmd3, param3, data3[1], data3[0],
