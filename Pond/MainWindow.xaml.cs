@@ -214,7 +214,7 @@ namespace Pond
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Window_Unloaded(object sender, EventArgs e)
+        private void Window_Closed(object sender, EventArgs e)
         {
             // Stops the clock and the core started in Program.Main.
             mTimer.Stop();

@@ -9,7 +9,7 @@ namespace Pond
         [STAThread]
         static void Main()
         {
-            // The core starts before the window exists; MainWindow stops it on unload.
+            // The core starts before the window exists; MainWindow stops it when closed.
             CoreManager.Init();
             CoreManager.Start();
 
