@@ -145,31 +145,12 @@ namespace Pond.Widgets
                         cur = 0;
                     }
                 }
-                else if (mData.Kind == CollectorData.KIND_NH)
-                {
-                    if (index == 2)
-                    {
-                        cur = 2;
-                    }
-                    else
-                    {
-                        cur = index;
-                    }
-                }
                 else if (mData.Kind == 19)
                 {
                     if (index == 2)
                     {
                         cur = 3;
                     }
-                    else
-                    {
-                        cur = index;
-                    }
-                }
-                else
-                {
-                    cur = index;
                 }
                 foreach (SampleModel item in mSamples)
                 {
